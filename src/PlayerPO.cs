@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+    /// <summary>
+    /// Holds the character and prop tables.
+    /// </summary>
+    [global::ProtoBuf.ProtoContract()]
+    public class PlayerPO 
+    {
+		public PlayerPO(){}
+		[global::ProtoBuf.ProtoMember(1)]
+		public Dictionary<int, PlayerInfoPO> PlayerInfoPODic = new Dictionary<int, PlayerInfoPO>();
+
+		[global::ProtoBuf.ProtoMember(2)]
+		public Dictionary<int, PropValueInfoPO> PropValueInfoPODic = new Dictionary<int, PropValueInfoPO>();
+
+		/// <summary>
+		/// Returns null for unsupported types.
+		/// </summary>
+		public System.Collections.IDictionary GetPrototypeDic<T>()
+		{
+			var type = typeof(T);
+
+			if (type == typeof(PlayerInfoPO))
+			{
+				return PlayerInfoPODic ;
+			}
+
+			if (type == typeof(PropValueInfoPO))
+			{
+				return PropValueInfoPODic ;
+			}
+
+			return null;
+		}
+
+        /// <summary>
+        /// Throws on null when T is unsupported, and returns null for an absent id.
+        /// </summary>
+        public T GetPrototypeValue<T>(int id)   where T : class
+        {
+            System.Collections.IDictionary dic = GetPrototypeDic<T>();
+            return dic[id] as T;
+        }
+
+        /// <summary>
+        /// A long key never matches these int keys, so this overload always returns null.
+        /// </summary>
+        public T GetPrototypeValue<T>(long id)   where T : class
+        {
+            System.Collections.IDictionary dic = GetPrototypeDic<T>();
+            return dic[id] as T;
+        }
+
+    }

@@ -1,0 +1,39 @@
+namespace @global
+{
+    /// <summary>
+    /// Button bound to "Btn_guanbi_wz"; its fields stay null until ConstructFromXML runs.
+    /// </summary>
+    public class UI_Btn_guanbi_wz : FairyGUI.GButton
+    {
+        public const string URL = "ui://2ubyok8ombzvgm";
+
+        public FairyGUI.Controller c_button;
+        public FairyGUI.GImage m_guanbi;
+
+        public UI_Btn_guanbi_wz()
+        {
+        }
+        
+        public static UI_Btn_guanbi_wz CreateInstance()
+        {
+            // The cast throws unless this class is registered for the component name.
+            return (UI_Btn_guanbi_wz)FairyGUI.UIPackage.CreateObject("global", "Btn_guanbi_wz");
+        }
+
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+            
+            this.c_button = this.GetControllerAt(0);
+            // Child 0 must remain an image, or the cast throws.
+            this.m_guanbi = (FairyGUI.GImage)this.GetChildAt(0);
+        }
+        
+        public override void Dispose()
+        {
+            // Observers are removed before the base teardown.
+            NotificationCenter.DefaultCenter().RemoveObserver(this);
+            base.Dispose();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace @global
+{
+	/// <summary>
+	/// Icon-and-title component bound by child position from the "anniu_WZ_LD" package item.
+	/// </summary>
+	public class UI_anniu_WZ_LD : GComponent
+	{
+		public const string URL = "ui://2ubyok8okczr81";
+
+		public GLoader m_icon;
+		public GTextField m_title;
+
+		public UI_anniu_WZ_LD()
+		{
+		}
+
+		public static UI_anniu_WZ_LD CreateInstance()
+		{
+			return (UI_anniu_WZ_LD)UIPackage.CreateObject("global", "anniu_WZ_LD");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			// The order must stay loader first and text second, or these casts throw.
+			m_icon = (GLoader)GetChildAt(0);
+			m_title = (GTextField)GetChildAt(1);
+		}
+        public override void Dispose()
+        {
+            // The observer is removed before the base disposal.
+            NotificationCenter.DefaultCenter().RemoveObserver(this);
+            base.Dispose();
+        }
+    }
+}

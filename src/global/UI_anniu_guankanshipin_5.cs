@@ -1,0 +1,42 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace @global
+{
+	/// <summary>
+	/// Background image plus a nested content component that must be created as
+	/// UI_anniu_guankanshipin_b.
+	/// </summary>
+	public class UI_anniu_guankanshipin_5 : GComponent
+	{
+		public const string URL = "ui://2ubyok8oqbe4gd";
+
+		public GImage m_anniu_huanganniu;
+		public UI_anniu_guankanshipin_b m_con;
+
+		public UI_anniu_guankanshipin_5()
+		{
+		}
+
+		public static UI_anniu_guankanshipin_5 CreateInstance()
+		{
+			return (UI_anniu_guankanshipin_5)UIPackage.CreateObject("global", "anniu_guankanshipin_5");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_anniu_huanganniu = (GImage)GetChildAt(0);
+			// This cast fails if the package does not build child 1 as UI_anniu_guankanshipin_b.
+			m_con = (UI_anniu_guankanshipin_b)GetChildAt(1);
+		}
+        public override void Dispose()
+        {
+            // The observer is removed before the base disposal.
+            NotificationCenter.DefaultCenter().RemoveObserver(this);
+            base.Dispose();
+        }
+    }
+}

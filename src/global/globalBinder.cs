@@ -1,0 +1,154 @@
+namespace @global
+{
+	public class globalBinder
+	{
+		/// <summary>
+		/// Each call maps one package item URL to a component class, so FairyGUI builds that class
+		/// whenever the item is created, including as a child of another component.
+		/// </summary>
+		public static void BindAll()
+		{
+			// All URLs share one package prefix; if the package is re-published with new ids,
+			// these strings must be updated or the classes silently stop binding.
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogbjn8s", typeof(UI_Btn_HS_DAN_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ombzvgk", typeof(UI_anniu_guankanshipin_22));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ojtsa4f", typeof(UI_anniuwenzi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ojtsa4e", typeof(UI_Btn_DAN_xiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o82e", typeof(UI_jiangbei));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93h", typeof(UI_BJ_icon));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oq2l14g", typeof(UI_lvshuzi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ombzvgm", typeof(UI_Btn_guanbi_wz));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8otwvi66", typeof(UI_zhiyin));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogbjn8u", typeof(UI_Btn_HS_DAN_4));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8opulva8", typeof(UI_Btn_goumai_6));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93k", typeof(UI_wee));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8onk2r4g", typeof(UI_UIShowParticle));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omsphg0", typeof(UI_Btn_Pingjia_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o82h", typeof(UI_defen));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8opulva9", typeof(UI_Btn_HS_DAN_llibao_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93l", typeof(UI_BJ_duihao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oh7yx4h", typeof(UI_AddCurrencyPropEvent));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omsphg1", typeof(UI_Btn_Pingjia_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8of1lpum7", typeof(UI_jinbizzz));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohmbl68", typeof(UI_Bulid_qianghua));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jump", typeof(UI_Btn_HS_DAN_8));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8okir68w", typeof(UI_Btn_libaoyou));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8opulvaa", typeof(UI_Btn_HS_DAN_llibao_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93o", typeof(UI_Btn_HS_DAN));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oh7yx4i", typeof(UI_AddCurrencyPropEventChild));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omsphg2", typeof(UI_Btn_Pingjia_close));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oro59um8", typeof(UI_Btn_HS_DAN_7));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohmbl69", typeof(UI_Btn_build));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o82j", typeof(UI_Btn_wangyou));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ojf6i7o", typeof(UI_BJ_icon_6));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oy54q8x", typeof(UI_Btn_libaozuo));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ot4tb4h", typeof(UI_lvshuzi_saoguang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oenuq3s", typeof(UI_anniu_WZ_TB));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jumq", typeof(UI_anniu_WZ_TB_CNK));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8onz438y", typeof(UI_BJ_shurukuang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oc3e0g3", typeof(UI_Btn_ahu));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohmbl6a", typeof(UI_list_build));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8opulvab", typeof(UI_anniu_WZ_dalibao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o82k", typeof(UI_Btn_wangzuo));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oq9x2umw", typeof(UI_Btn_tryplayer));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jumr", typeof(UI_Btn_HS_DAN_9));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oqyts4j", typeof(UI_Btn_renwu));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohm043u", typeof(UI_Btn_HS_TB_WZ));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oorth90", typeof(UI_Btn_zouguang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogisk9o", typeof(UI_Btn_Moto_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ojyo4ac", typeof(UI_Com_time));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogisk9p", typeof(UI_Btn_motuo));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogps7ad", typeof(UI_Btn_goumai_Jianzhu));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohm043v", typeof(UI_anniu_WZ_TB_H));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8or77k5p", typeof(UI_Btn_goumai_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oaa6ug5", typeof(UI_Btn_mianfeishiwan));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jums", typeof(UI_anniu_WZ_TB_EGG_New));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jumu", typeof(UI_anniu_WZ_TB_JZGG));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogisk9q", typeof(UI_Btn_feifei));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa91", typeof(UI_Btn_guankanshipin_a));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oqdwp4l", typeof(UI_dingbu));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohm043y", typeof(UI_Btn_HS_TB_TZ_H));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jumt", typeof(UI_Btn_HS_DAN_10));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8or77k5q", typeof(UI_Btn_goumai_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oaa6ug6", typeof(UI_anniu_mianfeishiwan_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8olkpv6d", typeof(UI_Btn_goumaijuese));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ovp45ae", typeof(UI_shanguang_delay2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oig23af", typeof(UI_Btn_goumaijuese_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa92", typeof(UI_anniu_guankanshipin_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8orxg24n", typeof(UI_dingbu_meidi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ohm0440", typeof(UI_Btn_HS_TB_H));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa93", typeof(UI_anniu_guankanshipin_a));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oocndg7", typeof(UI_Game_icon));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8olkpv6e", typeof(UI_Btn_huodong));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oig23ag", typeof(UI_Btn_goumaijuese_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8or77k5r", typeof(UI_BJ_icon_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8obvqq41", typeof(UI_Btn_HS_TB_TZ_xiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa94", typeof(UI_Btn_removeAd));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogvkg7u", typeof(UI_Btn_HS_TB_WZ_EGG));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8obvqq42", typeof(UI_anniu_WZ_TB_xiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeg1k5v", typeof(UI_Btn_goumai_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeegr6l", typeof(UI_Btn_egg_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8orxg24p", typeof(UI_Btn_HS_DAN_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ogvkg7v", typeof(UI_anniu_WZ_TB_EGG));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa95", typeof(UI_anniu_guankanshipin_4));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8obvqq44", typeof(UI_Btn_HS_TB_WZ_xiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa96", typeof(UI_Btn_goumai_4));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o831", typeof(UI_BJ_daojushuliang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ouwmpga", typeof(UI_anniu_WZ_TB_EGG_white));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8otwy432", typeof(UI_Btn_guanbi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ot4177x", typeof(UI_Btn_egg_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8orylx45", typeof(UI_Btn_HS_zuixiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8osyhaaj", typeof(UI_Btn_HS_TB_TZ_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeegr6m", typeof(UI_xiao_dbl));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8osyhaak", typeof(UI_anniu_WZ_fuhuo_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82juml", typeof(UI_Com_luckly));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeegr6n", typeof(UI_BJ_icon_5));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8onzgu5x", typeof(UI_BJ_icon_3));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ot4177z", typeof(UI_Btn_HS_TB_TZ_egg));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8omwxa97", typeof(UI_Btn_goumai_5));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oa48598", typeof(UI_Btn_HS_DAN_5));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeegr6o", typeof(UI_tandandan));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8otwy436", typeof(UI_BJ_tanchuang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ot41780", typeof(UI_Btn_HS_DAN_xiao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ojhdsgb", typeof(UI_Btn_HS_DAN_6));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8orno599", typeof(UI_Btn_Moto_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oqbe4gd", typeof(UI_anniu_guankanshipin_5));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8onzgu5z", typeof(UI_Btn_HS_TB_TZ_my));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oyw879z", typeof(UI_Btn_xiaolibao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8okczr81", typeof(UI_anniu_WZ_LD));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8osyhaan", typeof(UI_BJ_tanchuang_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8orno59a", typeof(UI_Btn_Moto_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o822", typeof(UI_Btn_kaishi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeq7o49", typeof(UI_BJ_guang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8okczr82", typeof(UI_anniu_tanhao_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8os82jumo", typeof(UI_anniu_WZ_TB_Day));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8osyhaao", typeof(UI_Btn_jiesuan));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o824", typeof(UI_Btn_gouwuche));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8owr0e9b", typeof(UI_Button_Watch));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeq7o4a", typeof(UI_Btn_guankanshipin));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93d", typeof(UI_Btn_qianghua));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8odfsa8p", typeof(UI_juhua));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oyw87a0", typeof(UI_Btn_Main_right));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oqc0b4v", typeof(UI_Btn_HS_DAN_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ombzvgg", typeof(UI_anniu_jixu_wz));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeq7o4b", typeof(UI_anniu_guankanshipin_1));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93e", typeof(UI_Btn_goumai));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8owr0e9d", typeof(UI_Com_wenzi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oon394w", typeof(UI_GlobalTextPopupMessage));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxau1a3", typeof(UI_Com_Ripple));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8otwvi62", typeof(UI_BJ_icon_4));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o827", typeof(UI_Btn_shezhi));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93f", typeof(UI_BJ_di_tanchuang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oqbe4gc", typeof(UI_anniu_guankanshipin_b));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oon394x", typeof(UI_global_tanchuang));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8o7qc1fu", typeof(UI_anniu_mianfeilibao));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeq7o4c", typeof(UI_anniu_guankanshipin_2));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oeadifv", typeof(UI_Btn_HS_Fanhui));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ombzvgi", typeof(UI_Btn_guankanshipin_b));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8ow1o82d", typeof(UI_Btn_xiaofangkuai));
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oxzq93g", typeof(UI_BJ_list));
+			// Order of these calls does not matter, since each URL is an independent key.
+			FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://2ubyok8oyw87a2", typeof(UI_shanguang));
+		}
+	}
+}
