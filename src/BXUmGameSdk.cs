@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Timers;
 using System.Collections.Generic;
-using UnityEngine.UI;
 using LitJson;
 using Umeng;
 

@@ -133,11 +133,11 @@ public class FUIManagerBase : DynamicScriptBase
     }
 
     /// <summary>
-    /// NONE is logged as undefined and its numeric value is left out.
+    /// None is logged as undefined and its numeric value is left out.
     /// </summary>
     public static void DebugInterfaceLog(FUIInterfaceId typeId, string content)
     {
-        if (typeId == FUIInterfaceId.NONE)
+        if (typeId == FUIInterfaceId.None)
         {
             Debug.Log("未定义Interface!" + typeId + "|" + content);
             return;

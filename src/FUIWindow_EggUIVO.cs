@@ -78,9 +78,9 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 		FUIEventManager.GetInstance().AddCustomEvent(_fui.m_Btn_lijidakai1, OpenFreeBox);
 
 		//初始化大小厅币显示
-		_fui.m_Com_top.m_BJ_daojushuru.SetUserTopBarCurrency(Currency.Gold, noAdd:false);
-		_fui.m_Com_top.m_BJ_daojushuru1.SetUserTopBarCurrency(Currency.Firecracker, noAdd:true);
-		_fui.m_Com_top.m_BJ_xinhuobi.SetUserTopBarCurrency(Currency.Diamond, noAdd:false);
+		_fui.m_Com_top.m_BJ_daojushuru.SetUserTopBarCurrency(Currency.Gold, isShowBuyIcon:false);
+		_fui.m_Com_top.m_BJ_daojushuru1.SetUserTopBarCurrency(Currency.Firecracker, isShowBuyIcon:true);
+		_fui.m_Com_top.m_BJ_xinhuobi.SetUserTopBarCurrency(Currency.Diamond, isShowBuyIcon:false);
 
 		_fui.m_com_down_panel.m_Btn_dakaianniu.visible = false;
 		_fui.m_com_down_panel.m_Btn_jihuoGray.visible = false;

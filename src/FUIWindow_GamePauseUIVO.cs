@@ -1,7 +1,6 @@
 using UnityEngine;
 using FairyGUI;
 using game;
-using BxSDK;
 /// <summary>
 /// Pause popup. Exit sends the run to the result screen; back resumes the run and restores the
 /// player's sound.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using FairyGUI;
 using game;
-using BxSDK;
 
 /// <summary>
 /// Single-button popup. Its only button resumes the run and restores the sound stopped on open.

@@ -2,7 +2,6 @@ using UnityEngine;
 using FairyGUI;
 using game;
 using System.Collections.Generic;
-using BxSDK;
 
 public class FUIWindow_GameSettingUIVO : FUIWindowBase	
 {

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
 using FairyGUI;
 using game;
 using @global;
@@ -115,6 +114,7 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         InitData();
         CreateUIShuxingPool();
         CreatepPropUIPool();
+        RegisterSwipeCtrl();
     }
 
     public override void ReAwake()
@@ -781,7 +781,10 @@ public class FUIWindow_GameUIVO : FUIWindowBase
 
     private void RegisterSwipeCtrl()
     {
-
+        SwipeGesture gesture = new SwipeGesture(_fui);
+        gesture.onBegin.Add(OnSwipeBegin);
+        gesture.onMove.Add(OnSwipeMove);
+        gesture.onEnd.Add(OnSwipeEnd);
     }
 
 

@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BXSDK;
 using UnityEngine;
 using FairyGUI;
 using DG.Tweening;
 using game;
-using BXFramwork;
-using PureMVC.Interfaces;
 
 public class FUIWindow_HomeUIVO : FUIWindowBase
 {
@@ -322,7 +319,7 @@ public class FUIWindow_HomeUIVO : FUIWindowBase
         // type 1 are awarded by name.
         if (isFirstInHome)
         {
-            BXSDK.BXSDK.CheckOrderLeak((payName, type, desc) =>
+            BXSDK.CheckOrderLeak((payName, type, desc) =>
             {
                 if (type == 1)
                 {
@@ -436,7 +433,7 @@ public class FUIWindow_HomeUIVO : FUIWindowBase
             }
             if (!TeachManager.IsTeach())
             {
-                int swich = BXSDK.BXSDK.GetOLIntParameter("REVIEW_SWITCH");
+                int swich = BXSDK.GetOLIntParameter("REVIEW_SWITCH");
                 // Three conditions must all hold: the online switch is 1, the stored stamp is
                 // already in the past (the difference is negative), and the device has some
                 // network. After a prompt is shown, the stamp moves three days ahead again.
@@ -1310,7 +1307,7 @@ public class FUIWindow_HomeUIVO : FUIWindowBase
             // The quit confirmation is skipped while a popup is open.
             if (!FUIPopupManager.GetInstance().IsPopupJoystick())
             {
-                BXSDK.BXSDK.AlertDialog((type, desc) =>
+                BXSDK.AlertDialog((type, desc) =>
                 {
                     if (type == 1)
                     {

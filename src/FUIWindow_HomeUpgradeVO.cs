@@ -7,7 +7,7 @@ using System.Linq;
 using DG.Tweening;
 using FairyGUI;
 using UnityEngine;
-using VacuumShaders.CurvedWorld;
+using @global;
 
 public class FUIWindow_HomeUpgradeVO : FUIWindowBase
 {
@@ -17,7 +17,7 @@ public class FUIWindow_HomeUpgradeVO : FUIWindowBase
 					private List<game.UI_qianghuashengji> entryList = new List<game.UI_qianghuashengji>();
 					private bool UpgradeGuard;
 					private game.UI_buyHomeUpgradeMax _btn_upgradeMax;
-					public static global::UI_list_build _freeBuild;
+					public static @global.UI_list_build _freeBuild;
 					private FUIInterfaceId origin = FUIInterfaceId.Home;
 					private bool isBackInterface = false;
 					protected  game.UI_HomeUpgrade _fui;
@@ -189,7 +189,7 @@ public class FUIWindow_HomeUpgradeVO : FUIWindowBase
 
 		private void UpdateAwardAdBtn ()
 		{
-			List<global::UI_list_build> list = new List<UI_list_build> ();
+			List<@global.UI_list_build> list = new List<UI_list_build> ();
 			for (int i = 0; i < entryList.Count; i++) {
 				game.UI_qianghuashengji com = entryList [i];
 				for (int j = 0; j < LEVEL_MAX; j++) {
@@ -529,7 +529,7 @@ public class FUIWindow_HomeUpgradeVO : FUIWindowBase
 			// Here nextLevel is used as a slot index into icons, so it must be between 0 and
 			// LEVEL_MAX - 1. The finish-all path passes 4, which is the last slot.
 			game.UI_qianghuashengji qhsj = entryList [typeId - 1];
-			global::UI_list_build build = qhsj.icons [nextLevel];
+			@global.UI_list_build build = qhsj.icons [nextLevel];
 			Vector2 screenPos = build.LocalToGlobal (Vector2.zero);
 			Vector2 logicScreenPos = GRoot.inst.GlobalToLocal (screenPos);
 			Debug.Log ("screenPos:" + screenPos.x + "|" + screenPos.y);

@@ -1,7 +1,4 @@
 using FairyGUI;
-using FUISystem;
-using FUIBinder;
-using FUIFramework;
 using game;
 
 public class FUIWindow_IPhoneXMaskVO : FUIWindowBase

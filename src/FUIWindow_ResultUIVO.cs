@@ -5,7 +5,7 @@ using @global;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
+
 
 public class FUIWindow_ResultUIVO : FUIWindowBase
 {

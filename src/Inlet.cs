@@ -1,10 +1,5 @@
-using LeapClient;
-using CopyDestinyClient;
 using UnityEngine;
 using DG.Tweening;
-using Spine.Unity;
-using Cross;
-using ProtosEnum;
 
 /// <summary>
 /// Startup entry point: creates the SDK manager if none exists, then starts loading the cover

@@ -6,6 +6,11 @@ using UnityEngine;
 public class ResPrefabId : MonoBehaviour {
 
     /// <summary>
+    /// ResPrefabeInfoPO id of the pet.
+    /// </summary>
+    public const int Pet = 1151;
+
+    /// <summary>
     /// 资源id
     /// </summary>
     public int resId;

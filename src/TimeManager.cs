@@ -27,7 +27,7 @@ public class TimeManager : SingletonManagerBase<TimeManager>
     /// end over time seconds; SetUpdate(true) makes the tween ignore time scale so it is not slowed
     /// by the value it changes.
     /// </summary>
-    public void DoTimeScale(float start, float end, float time)
+    public void DoTimeScale(float start, float end, float time = 1.5f)
     {
         TimeScale = start;
         // The getter always returns start, so the tween interpolates from start regardless of the

@@ -17,25 +17,25 @@ namespace game
 		public const string URL = "ui://8y1sjbkp9d9qo";
 
 		public GGraph m_teach_keep;
-		public global::UI_defen m_defen;
-		public global::UI_Btn_qianghua m_Btn_qianghua;
-		public global::UI_Btn_qianghua m_Btn_baoxianxiang;
+		public @global.UI_defen m_defen;
+		public @global.UI_Btn_qianghua m_Btn_qianghua;
+		public @global.UI_Btn_qianghua m_Btn_baoxianxiang;
 		public UI_Player3DCom m_renwu;
-		public global::UI_BJ_tanchuang_2 m_diban;
-		public global::UI_Btn_jiesuan m_Btn_jiayou;
+		public @global.UI_BJ_tanchuang_2 m_diban;
+		public @global.UI_Btn_jiesuan m_Btn_jiayou;
 		public UI_shuliang_tubiao m_shuliang_icon;
 		public UI_shuliang_tubiao_1 m_shuliang_icon_ewai_1;
 		public UI_shuliang_tubiao_1 m_shuliang_icon_ewai_2;
 		public UI_shuliang_tubiao_1 m_shuliang_icon_donghua_1;
 		public UI_shuliang_tubiao_1 m_shuliang_icon_donghua_2;
-		public global::UI_Btn_guanbi m_Btn_guanbi;
+		public @global.UI_Btn_guanbi m_Btn_guanbi;
 		public GList m_MoreGameList;
 		public GGroup m_MoreGame;
-		public global::UI_anniu_guankanshipin_3 m_Btn_video;
-		public global::UI_anniu_jixu_wz m_Btn_free;
+		public @global.UI_anniu_guankanshipin_3 m_Btn_video;
+		public @global.UI_anniu_jixu_wz m_Btn_free;
 		public GGraph m_mask;
-		public global::UI_jinbizzz m_ani_video;
-		public global::UI_Com_luckly m_ani_icon;
+		public @global.UI_jinbizzz m_ani_video;
+		public @global.UI_Com_luckly m_ani_icon;
 		public Transition t_IN;
 		public Transition t_Teach_InHomeUpgrade;
 		public Transition t_Teach_InTerasureChest;
@@ -70,27 +70,27 @@ namespace game
 			// children with no typed field. A wrong index or type makes the cast throw or bind the
 			// wrong element.
 			m_teach_keep = (GGraph)GetChildAt(0);
-			m_defen = (global::UI_defen)GetChildAt(2);
-			m_Btn_qianghua = (global::UI_Btn_qianghua)GetChildAt(3);
-			m_Btn_baoxianxiang = (global::UI_Btn_qianghua)GetChildAt(4);
+			m_defen = (@global.UI_defen)GetChildAt(2);
+			m_Btn_qianghua = (@global.UI_Btn_qianghua)GetChildAt(3);
+			m_Btn_baoxianxiang = (@global.UI_Btn_qianghua)GetChildAt(4);
 			// m_renwu is the only child here bound to a type from the game namespace rather than
 			// the global one.
 			m_renwu = (UI_Player3DCom)GetChildAt(6);
-			m_diban = (global::UI_BJ_tanchuang_2)GetChildAt(7);
-			m_Btn_jiayou = (global::UI_Btn_jiesuan)GetChildAt(8);
+			m_diban = (@global.UI_BJ_tanchuang_2)GetChildAt(7);
+			m_Btn_jiayou = (@global.UI_Btn_jiesuan)GetChildAt(8);
 			m_shuliang_icon = (UI_shuliang_tubiao)GetChildAt(9);
 			m_shuliang_icon_ewai_1 = (UI_shuliang_tubiao_1)GetChildAt(10);
 			m_shuliang_icon_ewai_2 = (UI_shuliang_tubiao_1)GetChildAt(11);
 			m_shuliang_icon_donghua_1 = (UI_shuliang_tubiao_1)GetChildAt(12);
 			m_shuliang_icon_donghua_2 = (UI_shuliang_tubiao_1)GetChildAt(13);
-			m_Btn_guanbi = (global::UI_Btn_guanbi)GetChildAt(14);
+			m_Btn_guanbi = (@global.UI_Btn_guanbi)GetChildAt(14);
 			m_MoreGameList = (GList)GetChildAt(19);
 			m_MoreGame = (GGroup)GetChildAt(20);
-			m_Btn_video = (global::UI_anniu_guankanshipin_3)GetChildAt(21);
-			m_Btn_free = (global::UI_anniu_jixu_wz)GetChildAt(22);
+			m_Btn_video = (@global.UI_anniu_guankanshipin_3)GetChildAt(21);
+			m_Btn_free = (@global.UI_anniu_jixu_wz)GetChildAt(22);
 			m_mask = (GGraph)GetChildAt(24);
-			m_ani_video = (global::UI_jinbizzz)GetChildAt(25);
-			m_ani_icon = (global::UI_Com_luckly)GetChildAt(26);
+			m_ani_video = (@global.UI_jinbizzz)GetChildAt(25);
+			m_ani_icon = (@global.UI_Com_luckly)GetChildAt(26);
 			// Transitions are also indexed by their order in the editor, from 0 to 11 with none
 			// skipped. Adding or removing one shifts every later field.
 			t_IN = GetTransitionAt(0);

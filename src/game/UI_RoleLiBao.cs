@@ -13,8 +13,8 @@ namespace game
 		public const string URL = "ui://8y1sjbkpoke7ad";
 
 		public GList m_giftList;
-		public global::UI_Btn_libaoyou m_Btn_you;
-		public global::UI_Btn_libaozuo m_Btn_zuo;
+		public @global.UI_Btn_libaoyou m_Btn_you;
+		public @global.UI_Btn_libaozuo m_Btn_zuo;
 
 		public UI_RoleLiBao()
 		{
@@ -33,8 +33,8 @@ namespace game
 			// The indices must match the editor order, or the casts throw or bind the wrong
 			// element.
 			m_giftList = (GList)GetChildAt(0);
-			m_Btn_you = (global::UI_Btn_libaoyou)GetChildAt(1);
-			m_Btn_zuo = (global::UI_Btn_libaozuo)GetChildAt(2);
+			m_Btn_you = (@global.UI_Btn_libaoyou)GetChildAt(1);
+			m_Btn_zuo = (@global.UI_Btn_libaozuo)GetChildAt(2);
 		}
 
 		/// <summary>

@@ -14,12 +14,12 @@ namespace game
 		public const string URL = "ui://8y1sjbkps0l65r";
 
 		public GRichTextField m_Txet;
-		public global::UI_Btn_guanbi m_Btn_guanbi;
+		public @global.UI_Btn_guanbi m_Btn_guanbi;
 		public GList m_list;
-		public global::UI_Btn_HS_DAN_2 m_Btn_kaifashang;
-		public global::UI_Btn_HS_DAN_2 m_Btn_bangzhuxinxi;
-		public global::UI_Btn_HS_DAN_2 m_Btn_DuiHuan;
-		public global::UI_Btn_HS_DAN_2 m_Btn_jump;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_kaifashang;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_bangzhuxinxi;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_DuiHuan;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_jump;
 		public Transition t_Oppo;
 
 		public UI_SheZhi()
@@ -39,12 +39,12 @@ namespace game
 			// m_Txet is bound as a GRichTextField. A plain text field at index 2 would fail the
 			// cast.
 			m_Txet = (GRichTextField)GetChildAt(2);
-			m_Btn_guanbi = (global::UI_Btn_guanbi)GetChildAt(3);
+			m_Btn_guanbi = (@global.UI_Btn_guanbi)GetChildAt(3);
 			m_list = (GList)GetChildAt(4);
-			m_Btn_kaifashang = (global::UI_Btn_HS_DAN_2)GetChildAt(5);
-			m_Btn_bangzhuxinxi = (global::UI_Btn_HS_DAN_2)GetChildAt(6);
-			m_Btn_DuiHuan = (global::UI_Btn_HS_DAN_2)GetChildAt(7);
-			m_Btn_jump = (global::UI_Btn_HS_DAN_2)GetChildAt(8);
+			m_Btn_kaifashang = (@global.UI_Btn_HS_DAN_2)GetChildAt(5);
+			m_Btn_bangzhuxinxi = (@global.UI_Btn_HS_DAN_2)GetChildAt(6);
+			m_Btn_DuiHuan = (@global.UI_Btn_HS_DAN_2)GetChildAt(7);
+			m_Btn_jump = (@global.UI_Btn_HS_DAN_2)GetChildAt(8);
 			// t_Oppo is the only transition, at index 0.
 			t_Oppo = GetTransitionAt(0);
 		}

@@ -12,7 +12,7 @@ namespace game
 	{
 		public const string URL = "ui://8y1sjbkprylx3j";
 
-		public global::UI_dingbu m_ding;
+		public @global.UI_dingbu m_ding;
 		public GGraph m_teach_keep;
 		public GImage m_tanchuang_lv;
 		/// <summary>
@@ -20,8 +20,8 @@ namespace game
 		/// fields must use the names exactly as written.
 		/// </summary>
 		public GImage m_tangchuang_lan;
-		public global::UI_Btn_HS_DAN_2 m_Btn_normal_free;
-		public global::UI_Btn_HS_DAN_2 m_Btn_liidakai;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_normal_free;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_liidakai;
 		public UI_Btn_xiaohao m_Btn_normal_buy;
 		/// <summary>
 		/// Three fields use UI_Baoxianxiang_icon, at children 9, 24 and 33. Each index picks a
@@ -37,12 +37,12 @@ namespace game
 		public GGroup m_shijian_normal;
 		public GList m_List_xiaobaoxiang;
 		public GGroup m_normalBox;
-		public global::UI_Btn_HS_DAN_2 m_Btn_liidakai1;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_liidakai1;
 		public UI_Baoxianxiang_icon m_Com_mianfei;
 		public GTextField m_Text_freeTime;
 		public GGroup m_shijian_free;
-		public global::UI_BJ_guang m_guang2;
-		public global::UI_Btn_HS_TB_WZ_xiao m_Btn_xiaohaodakai;
+		public @global.UI_BJ_guang m_guang2;
+		public @global.UI_Btn_HS_TB_WZ_xiao m_Btn_xiaohaodakai;
 		public UI_Baoxianxiang_icon m_Com_mianfei1;
 		public Transition t_Teach_Instant_Open;
 		public Transition t_Teach_lijidakai_shake;
@@ -64,12 +64,12 @@ namespace game
 
 			// Inserting or removing an element in the editor shifts every later index. Each
 			// shifted binding then throws on its cast or points at the wrong element.
-			m_ding = (global::UI_dingbu)GetChildAt(1);
+			m_ding = (@global.UI_dingbu)GetChildAt(1);
 			m_teach_keep = (GGraph)GetChildAt(2);
 			m_tanchuang_lv = (GImage)GetChildAt(3);
 			m_tangchuang_lan = (GImage)GetChildAt(4);
-			m_Btn_normal_free = (global::UI_Btn_HS_DAN_2)GetChildAt(6);
-			m_Btn_liidakai = (global::UI_Btn_HS_DAN_2)GetChildAt(7);
+			m_Btn_normal_free = (@global.UI_Btn_HS_DAN_2)GetChildAt(6);
+			m_Btn_liidakai = (@global.UI_Btn_HS_DAN_2)GetChildAt(7);
 			m_Btn_normal_buy = (UI_Btn_xiaohao)GetChildAt(8);
 			m_Com_dabaoxiang = (UI_Baoxianxiang_icon)GetChildAt(9);
 			m_Btn_BuyJingui = (UI_Btn_buyJinGui)GetChildAt(10);
@@ -83,12 +83,12 @@ namespace game
 			m_shijian_normal = (GGroup)GetChildAt(17);
 			m_List_xiaobaoxiang = (GList)GetChildAt(18);
 			m_normalBox = (GGroup)GetChildAt(19);
-			m_Btn_liidakai1 = (global::UI_Btn_HS_DAN_2)GetChildAt(22);
+			m_Btn_liidakai1 = (@global.UI_Btn_HS_DAN_2)GetChildAt(22);
 			m_Com_mianfei = (UI_Baoxianxiang_icon)GetChildAt(24);
 			m_Text_freeTime = (GTextField)GetChildAt(26);
 			m_shijian_free = (GGroup)GetChildAt(27);
-			m_guang2 = (global::UI_BJ_guang)GetChildAt(31);
-			m_Btn_xiaohaodakai = (global::UI_Btn_HS_TB_WZ_xiao)GetChildAt(32);
+			m_guang2 = (@global.UI_BJ_guang)GetChildAt(31);
+			m_Btn_xiaohaodakai = (@global.UI_Btn_HS_TB_WZ_xiao)GetChildAt(32);
 			m_Com_mianfei1 = (UI_Baoxianxiang_icon)GetChildAt(33);
 			// Transitions 0 to 2 are bound in editor order.
 			t_Teach_Instant_Open = GetTransitionAt(0);

@@ -12,7 +12,7 @@ namespace game
 	{
 		public const string URL = "ui://8y1sjbkppu0pa0";
 
-		public global::UI_juhua m_comWaitIcon;
+		public @global.UI_juhua m_comWaitIcon;
 
 		public UI_WaitUI()
 		{
@@ -29,7 +29,7 @@ namespace game
 			base.ConstructFromXML(xml);
 
 			// The cast throws unless child 1 is a UI_juhua.
-			m_comWaitIcon = (global::UI_juhua)GetChildAt(1);
+			m_comWaitIcon = (@global.UI_juhua)GetChildAt(1);
 		}
 
 		/// <summary>

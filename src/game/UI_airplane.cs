@@ -13,7 +13,7 @@ namespace game
 		public const string URL = "ui://8y1sjbkpn4dguly";
 
 		public UI_Com_plane_1 m_tanchuang;
-		public global::UI_Btn_HS_DAN_2 m_Btn_back;
+		public @global.UI_Btn_HS_DAN_2 m_Btn_back;
 
 		public UI_airplane()
 		{
@@ -31,7 +31,7 @@ namespace game
 
 			// The types at indices 0 and 1 must match these casts, or they throw.
 			m_tanchuang = (UI_Com_plane_1)GetChildAt(0);
-			m_Btn_back = (global::UI_Btn_HS_DAN_2)GetChildAt(1);
+			m_Btn_back = (@global.UI_Btn_HS_DAN_2)GetChildAt(1);
 		}
 
 		/// <summary>

@@ -12,10 +12,10 @@ namespace game
 	{
 		public const string URL = "ui://8y1sjbkptwvi6x";
 
-		public global::UI_Btn_goumai_1 m_Btn_buy;
-		public global::UI_Btn_goumai_2 m_Btn_sl;
+		public @global.UI_Btn_goumai_1 m_Btn_buy;
+		public @global.UI_Btn_goumai_2 m_Btn_sl;
 		public GList m_List_item;
-		public global::UI_Btn_guanbi m_Btn_close;
+		public @global.UI_Btn_guanbi m_Btn_close;
 
 		public UI_chengzhangli()
 		{
@@ -33,10 +33,10 @@ namespace game
 
 			// The bound children start at index 5, and the four fields must keep editor order 5 to
 			// 8.
-			m_Btn_buy = (global::UI_Btn_goumai_1)GetChildAt(5);
-			m_Btn_sl = (global::UI_Btn_goumai_2)GetChildAt(6);
+			m_Btn_buy = (@global.UI_Btn_goumai_1)GetChildAt(5);
+			m_Btn_sl = (@global.UI_Btn_goumai_2)GetChildAt(6);
 			m_List_item = (GList)GetChildAt(7);
-			m_Btn_close = (global::UI_Btn_guanbi)GetChildAt(8);
+			m_Btn_close = (@global.UI_Btn_guanbi)GetChildAt(8);
 		}
 
 		/// <summary>

@@ -1,0 +1,40 @@
+/// <summary>
+/// TerrainObjectPO.typeParam of an Event object; the props come first, in the order of the prop
+/// rows (PropValueInfoPO 1 to 4).
+/// </summary>
+public enum BIEventType
+{
+    Prop_Double = 1,
+    Prop_Helmet = 2,
+    Prop_Magnet = 3,
+    Prop_Plane = 4,
+    Prop_Double_Score = 5,
+    Prop_Add_Firecracker = 6,
+    Prop_Add_TreasureBox = 7,
+    difficulty = 8,
+    Event_ChangeMap = 9,
+    Event_InTunnel = 10,
+    Event_OutTunnel = 11,
+    Event_Burrow = 12,
+    Event_InHitEnemy = 13,
+    Event_OutHitEnemy = 14,
+    Event_ChangeCurve = 15,
+    Event_Egg_color = 16,
+    Event_Egg_golden = 17,
+    Event_Egg_blue = 18,
+    Event_Egg_green = 19,
+    Event_KeepBall = 20,
+    Event_OnMotor = 21,
+    Event_ShootBall = 22,
+    Event_GuangmenJin = 23,
+    Event_GuangmenZuan = 24,
+    Event_MotorCollider = 25,
+    Event_Accelerate = 26,
+    Event_MotorJump = 27,
+    Event_MotorResult = 28,
+    Event_BangbangTang = 29,
+    Event_PiQiu = 30,
+    Event_WuLingSuo = 31,
+    Event_NengLiangBaoShi = 32,
+    Event_XiaoShouQiang = 33,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+public class CurvedController : MonoBehaviour
+{
+    public void CallStart(HomeInfoPO inf) { }
+    public void CallChange(HomeInfoPO inf) { }
+    public void CallRelease() { }
+}

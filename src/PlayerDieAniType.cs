@@ -1,0 +1,7 @@
+public enum PlayerDieAniType
+{
+    normalFront = 0,
+    jumpFront = 1,
+    dynamicFront = 2,
+    fallDownButtom = 3,
+}

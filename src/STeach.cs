@@ -1,0 +1,7 @@
+/// <summary>
+/// Saved tutorial step (TeachId).
+/// </summary>
+public class STeach
+{
+    public int teachType = (int)TeachId.InRunning;
+}

@@ -1,0 +1,5 @@
+public enum TaskState
+{
+    Run = 0,
+    Finish = 1,
+}

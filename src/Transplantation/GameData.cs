@@ -1,0 +1,9 @@
+namespace Transplantation
+{
+    /// <summary>
+    /// Save data of the earlier release, read back by DalmebexGameSaveManager.
+    /// </summary>
+    public class GameData
+    {
+    }
+}

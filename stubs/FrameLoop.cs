@@ -1,0 +1,73 @@
+// Not a stand-in of its own: a hidden object whose Update runs the stand-ins' work on the engine's
+// frame loop (tween steps, and the callbacks of HTTP requests, billing and ads). Frames run faster
+// than the clock here, so a frame first waits for the work on other threads sent before it (an
+// HTTP request): its answer comes on the next frame.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using UnityEngine;
+
+internal class FrameLoop : MonoBehaviour
+{
+    private static FrameLoop _instance;
+    private static readonly ConcurrentQueue<Action> Queue = new ConcurrentQueue<Action>();
+    private static readonly List<Task> Pending = new List<Task>();
+
+    /// <summary>Runs once a frame, after the queued callbacks.</summary>
+    internal static event Action Tick;
+
+    static FrameLoop()
+    {
+        EngineHost.Resetting += () =>
+        {
+            Task.WaitAll(Pending.ToArray());
+            Pending.Clear();
+            Queue.Clear();
+        };
+    }
+
+    /// <summary>Runs the action on a later frame. Call on the engine's thread.</summary>
+    internal static void Later(Action action)
+    {
+        Ensure();
+        Queue.Enqueue(action);
+    }
+
+    /// <summary>Runs the action on a later frame, from any thread (after Ensure on the engine's).</summary>
+    internal static void FromThread(Action action)
+    {
+        Queue.Enqueue(action);
+    }
+
+    /// <summary>The next frame waits for the task. Call on the engine's thread.</summary>
+    internal static void Track(Task task)
+    {
+        Ensure();
+        Pending.Add(task);
+    }
+
+    internal static void Ensure()
+    {
+        if (_instance == null)
+        {
+            _instance = new GameObject("FrameLoop").AddComponent<FrameLoop>();
+        }
+    }
+
+    private void Update()
+    {
+        Task.WaitAll(Pending.ToArray());
+        Pending.Clear();
+        // Only what was queued before this frame: an action queued now runs on the next one.
+        Action action;
+        for (int n = Queue.Count; n > 0 && Queue.TryDequeue(out action); n--)
+        {
+            action();
+        }
+        if (Tick != null)
+        {
+            Tick();
+        }
+    }
+}
