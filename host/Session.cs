@@ -42,30 +42,36 @@ namespace Host
             {
                 return string.Empty;
             }
+            string arg = parts.Length > 1 ? parts[1] : string.Empty;
+            float seconds;
             try
             {
                 switch (parts[0])
                 {
                     case "tap":
-                        Tap(parts[1]);
+                        Tap(arg);
                         break;
                     case "type":
-                        Type(parts[1], parts.Length > 2 ? parts[2] : string.Empty);
+                        Type(arg, parts.Length > 2 ? parts[2] : string.Empty);
                         break;
                     case "swipe":
-                        if (Swipe(parts[1]) == 0)
+                        if (Swipe(arg) == 0)
                         {
                             return "! nothing on the screen takes a swipe\n";
                         }
                         break;
                     case "wait":
-                        Wait(float.Parse(parts[1], CultureInfo.InvariantCulture));
+                        if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                        {
+                            return "! wait <seconds>\n";
+                        }
+                        Wait(seconds);
                         break;
                     case "key":
-                        Key(parts[1]);
+                        Key(arg);
                         break;
                     case "focus":
-                        Focus(parts[1] == "on" ? true : parts[1] == "off" ? false : throw new ArgumentException("focus on or off"));
+                        Focus(arg == "on" ? true : arg == "off" ? false : throw new ArgumentException("focus on or off"));
                         break;
                     case "screen":
                         return Screen();
@@ -73,9 +79,14 @@ namespace Host
                         return "! unknown command: " + line.Trim() + "\n";
                 }
             }
-            catch (Exception e) when (e is InvalidOperationException || e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            catch (Exception e) when (e.TargetSite != null && (e.TargetSite.DeclaringType == typeof(UIDriver) || e.TargetSite.DeclaringType == typeof(Session)))
             {
                 return "! " + e.Message + "\n";
+            }
+            catch (Exception e)
+            {
+                // An exception in the program's handlers is logged and the program goes on, as in a frame.
+                Debug.LogException(e);
             }
             return string.Empty;
         }

@@ -4,13 +4,14 @@ using UnityEngine;
 /// <summary>
 /// 加载流程: 第一次加载前执行一次 FirstLoader; 每次 LoadStart 依次 ShowUI, 释放资源,
 /// 切换到 GetSceneName 给出的场景 (已在该场景则不切), LoadRes, HideUI.
-/// 这里的引擎只有启动时的那一个场景, 切换场景只记下场景名.
+/// 场景的内容保存为预制体 Scenes/场景名: 换场景时销毁旧场景的对象, 实例化新场景.
 /// </summary>
 public class LoaderManagerBase<T> : SingletonManagerBase<T> where T : LoaderManagerBase<T>
 {
     protected string _curSceneName = string.Empty;
     protected int _ltype;
     private bool _isFirstLoaded;
+    private GameObject _sceneRoot;
 
     protected override void Awake()
     {
@@ -37,6 +38,12 @@ public class LoaderManagerBase<T> : SingletonManagerBase<T> where T : LoaderMana
         if (!_curSceneName.Equals(sceneName))
         {
             _curSceneName = sceneName;
+            if (_sceneRoot != null)
+            {
+                Destroy(_sceneRoot);
+            }
+            _sceneRoot = Instantiate(SingletonManagerBase<ResourceManagerCenter>.GetInstance().LoadAssetToMemory<GameObject>("Scenes/" + sceneName, string.Empty, ResourceScope.All));
+            yield return null;
         }
         yield return StartCoroutine(LoadRes());
         HideUI();

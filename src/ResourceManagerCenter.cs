@@ -21,11 +21,12 @@ public enum ResourceLoaderType
 /// </summary>
 public class ResourceManagerCenter : SingletonManagerBase<ResourceManagerCenter>
 {
-    private ResourceLoaderType _loaderType;
-
+    /// <summary>
+    /// 只有 Resources 一种加载方式, 没有要准备的.
+    /// </summary>
     public void Init(ResourceLoaderType loaderType)
     {
-        _loaderType = loaderType;
+
     }
 
     public T LoadAssetToMemory<T>(string name, string bundleName, ResourceScope scope) where T : Object
