@@ -424,7 +424,7 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 		{
 			if (!flag)
 			{
-				if (user.videoBuildCount > 0)
+				if (user.videoEggCount > 0)
 				{
 					_fui.m_com_down_panel.m_Btn_video.visible = !flag;
 					_fui.m_com_down_panel.m_Btn_shoufei.visible = flag;

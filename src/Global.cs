@@ -93,7 +93,8 @@ public class Global
 
     /// <summary>
     /// Button events of the data (UIBtnEventPO) that no window took; the only one is the back key:
-    /// it closes the top popup, pauses a run, or else asks whether to quit.
+    /// it closes the top popup, pauses a run, or, on a screen with none to go back to, asks whether
+    /// to quit.
     /// </summary>
     public static void CallCustomEvent(UIBtnEventPO po)
     {
@@ -107,7 +108,7 @@ public class Global
             popups.ShowPopup(FUIWindowId.GamePauseUI);
             GameManager.GameToPause();
         }
-        else
+        else if (FUIManager.Instance._lastInterfaceId.Count == 0)
         {
             popups.ShowPopup(FUIWindowId.GameExitUI);
         }

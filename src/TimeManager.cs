@@ -24,8 +24,8 @@ public class TimeManager : SingletonManagerBase<TimeManager>
 
     /// <summary>
     /// Sets the start scale at once and kills any running tween through the setter, then eases to
-    /// end over time seconds; SetUpdate(true) makes the tween ignore time scale so it is not slowed
-    /// by the value it changes.
+    /// end over time seconds (1.5 when not given); SetUpdate(true) makes the tween ignore time
+    /// scale so it is not slowed by the value it changes.
     /// </summary>
     public void DoTimeScale(float start, float end, float time = 1.5f)
     {

@@ -133,10 +133,13 @@ public class UserDataManager : SingletonManagerBase<UserDataManager>
         return home;
     }
 
+    /// <summary>
+    /// Null for an id that is no motorbike (0: none selected).
+    /// </summary>
     public SMotor GetMotor(int id)
     {
         SMotor motor = _data.motors.Find(o => o.id == id);
-        if (motor == null)
+        if (motor == null && SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<MotorInfoPO>(id) != null)
         {
             motor = new SMotor();
             motor.id = id;

@@ -67,7 +67,7 @@ namespace DG.Tweening
             return this;
         }
 
-        public void Kill()
+        internal void MarkKilled()
         {
             _killed = true;
         }
@@ -183,6 +183,18 @@ namespace DG.Tweening
             Color from = getter();
             return new Tweener(t => setter(new Color(from.r + (endValue.r - from.r) * t, from.g + (endValue.g - from.g) * t,
                 from.b + (endValue.b - from.b) * t, from.a + (endValue.a - from.a) * t)), duration);
+        }
+    }
+
+    /// <summary>The library's controls on a tween, as extensions: on no tween (null) they do nothing.</summary>
+    public static class TweenExtensions
+    {
+        public static void Kill(this Tweener t)
+        {
+            if (t != null)
+            {
+                t.MarkKilled();
+            }
         }
     }
 

@@ -103,9 +103,11 @@ namespace FairyGUI
     {
         internal GoWrapper nativeObject;
 
+        /// <summary>The wrapped object goes under the graph's own object, so it goes with the graph.</summary>
         public void SetNativeObject(GoWrapper obj)
         {
             nativeObject = obj;
+            obj.wrapTarget.transform.SetParent(displayObject.gameObject.transform, false);
         }
     }
 

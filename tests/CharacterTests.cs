@@ -1,0 +1,171 @@
+using System;
+using System.Collections;
+using System.IO;
+using FairyGUI;
+using Host;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 6, the characters: Home's hero (zhu) opens JueSeShengJi; browse, buy, upgrade a prop with its
+/// cards, select, and back to Home. Character 2004 is bought with 2000 gold; the props' upgrade
+/// cards are currencies 4 to 7, costing 1 to 5 cards a level up to level 5.
+/// </summary>
+public class CharacterTests
+{
+    private const string Screen = "JueSeShengJi/";
+
+    /// <summary>
+    /// A user past the tutorial with the given gold and double-gold cards, on the characters screen.
+    /// </summary>
+    private static Session StartAtCharacters(string dir, long gold, long doubleCards)
+    {
+        EngineHost.Reset(dir);
+        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
+        while (load.MoveNext())
+        {
+        }
+        UserDataManager user = UserDataManager.GetInstance();
+        user.GetTeach().teachType = (int)TeachId.Finish;
+        user.AddCurrency(Currency.Gold, gold - user.GetCurrency(Currency.Gold), false);
+        user.AddCurrency(Currency.PropDouble, doubleCards, false);
+        user.SoleSaveUser();
+
+        Session session = Restart(dir);
+        session.Tap("HomeUI/zhu");
+        Assert.Equal("小跑", Text(Screen + "roleName"));
+        return session;
+    }
+
+    private static Session Restart(string dir)
+    {
+        // A new process has released no run yet (an earlier test's run leaves this set, and Home
+        // would then put a gift character on show in place of the selected one).
+        Constant.isGameRelease = false;
+        Session session = new Session();
+        session.Start(dir);
+        session.Wait(4);
+        // The first Home of a session offers a gift.
+        if (UIDriver.Find("AhuGift") != null)
+        {
+            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
+        }
+        return session;
+    }
+
+    private static string NewDir()
+    {
+        return Path.Combine(Path.GetTempPath(), "characters-" + Guid.NewGuid().ToString("N"));
+    }
+
+    private static string Text(string path)
+    {
+        return ((GTextField)UIDriver.Find(path)).text;
+    }
+
+    private static SPlayer Player(int id)
+    {
+        return UserDataManager.GetInstance().GetPlayer(id);
+    }
+
+    [Fact]
+    public void BuyUpgradeAndSelectCarryIntoTheNextStart()
+    {
+        string dir = NewDir();
+        Session session = StartAtCharacters(dir, 5000, 3);
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        Assert.Equal("第一场景建造满级解锁阿海", Text(Screen + "roleName"));
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        Assert.Equal("小金", Text(Screen + "roleName"));
+        Assert.Equal("2000", Text(Screen + "Btn_BuyPlayer/Btn_HS/Com/title"));
+
+        session.Tap(Screen + "Btn_BuyPlayer");
+        Assert.False(Player(2004).isLock);
+        Assert.Equal("3000", Text(Screen + "ding/BJ_daojushuru/Text_shuliang"));
+        session.Tap(Screen + "List/0/Btn_xiaohao");
+        Assert.Equal("你有2", Text(Screen + "List/0/Text_yongyoushuliang"));
+        session.Tap(Screen + "Btn_Select");
+        Assert.Equal("已出场", Text(Screen + "Btn_HaveSelelct/title"));
+        session.Tap(Screen + "ding/Btn_guanbi");
+        Assert.NotNull(UIDriver.Find("HomeUI/Btn_kaishi"));
+        Assert.Equal(2004, Constant.runRolePlayerId);
+
+        Restart(dir);
+        UserDataManager user = UserDataManager.GetInstance();
+        Assert.Equal(2004, user.GetUser().selectHeroId);
+        Assert.False(Player(2004).isLock);
+        Assert.Equal(1, Player(2004).doubleGoldLv);
+        Assert.Equal(3000, user.GetCurrency(Currency.Gold));
+        Assert.Equal(2, user.GetCurrency(Currency.PropDouble));
+        // The Home runner, the one the next run takes, is the selected character.
+        Assert.Equal(2004, Constant.runRolePlayerId);
+    }
+
+    [Fact]
+    public void AnUpgradePaysItsCardsSavesItsLevelAndStopsAtTheMax()
+    {
+        string dir = NewDir();
+        Session session = StartAtCharacters(dir, 500, 15);
+        // No helmet cards: the popup opens and nothing is paid.
+        session.Tap(Screen + "List/1/Btn_xiaohao");
+        Assert.NotNull(UIDriver.Find("Jianzhushengji"));
+        Assert.Equal(0, Player(2001).helmetLv);
+        session.Tap("Jianzhushengji/Btn_guanbi");
+
+        for (int level = 1; level <= 5; level++)
+        {
+            Assert.Equal(level.ToString(), Text(Screen + "List/0/Btn_xiaohao/Btn_HS/Com/title"));
+            session.Tap(Screen + "List/0/Btn_xiaohao");
+        }
+        Assert.NotNull(UIDriver.Find(Screen + "List/0/duihao"));
+        Assert.Throws<InvalidOperationException>(() => UIDriver.Tap(Screen + "List/0/Btn_xiaohao"));
+
+        Restart(dir);
+        Assert.Equal(5, Player(2001).doubleGoldLv);
+        Assert.Equal(0, UserDataManager.GetInstance().GetCurrency(Currency.PropDouble));
+    }
+
+    [Fact]
+    public void ABuyWithoutEnoughGoldOrUnpaidLeavesTheCharacterLocked()
+    {
+        Session session = StartAtCharacters(NewDir(), 500, 0);
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        session.Tap(Screen + "Btn_BuyPlayer");
+        Assert.Equal("1500", Text("Tishiwenzi/com/Com_qian/title"));
+        Assert.True(Player(2004).isLock);
+        Assert.Equal(500, UserDataManager.GetInstance().GetCurrency(Currency.Gold));
+        session.Tap("Tishiwenzi/com/Btn_guanbi");
+
+        // 2014 is sold for money: the billing answers unpaid.
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        Assert.Equal("菲菲", Text(Screen + "roleName"));
+        session.Tap(Screen + "Btn_BuyPlayer");
+        session.Wait(1);
+        Assert.Equal("支付失败", Text("GlobalTextPopupMessage/shezhi/Text"));
+        Assert.True(Player(2014).isLock);
+    }
+
+    /// <summary>
+    /// The try button is wired on phones only; the trial rules it and the Home start rest on.
+    /// </summary>
+    [Fact]
+    public void OneTrialRunsAtATimeForTheNonIOSMinutes()
+    {
+        EngineHost.Reset(NewDir());
+        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
+        while (load.MoveNext())
+        {
+        }
+        Global.SetPlayerTryState(2012, 10, 20);
+        Assert.InRange(Global.getPlayerDemoTimeSecondInfo(2012), 20 * 60000L - 1000, 20 * 60000L);
+        Assert.True(Global.CanTryPlayer(2012));
+        Assert.False(Global.CanTryPlayer(2013));
+
+        Player(2012).tryTime = BXDateUtil.CurrentUnixMs() - 1;
+        Assert.Equal(0, Global.getPlayerDemoTimeSecondInfo(2012));
+        Assert.True(Global.CanTryPlayer(2013));
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using FairyGUI;
+using Host;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 5, the egg machine, driven from the start through the host: Home Btn_baoxianxiang opens
+/// EggUI; the machine and the queued eggs open for currency, by ad or after their cooldown, and
+/// EggUI_Open shows each drawn reward as it is granted and saved.
+/// </summary>
+public class EggTests
+{
+    /// <summary>
+    /// A user past the tutorial with the given super cards, queued eggs and egg videos left,
+    /// started and on the egg screen. With free ads the machine is ready and the free-open ad can
+    /// play; else the machine was used and that ad played an hour ago (so the paid buttons show).
+    /// </summary>
+    private static Session StartAtEggs(string dir, long firecrackers, int videoEggs, bool freeAds, params Currency[] eggs)
+    {
+        EngineHost.Reset(dir);
+        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
+        while (load.MoveNext())
+        {
+        }
+        UserDataManager user = UserDataManager.GetInstance();
+        user.GetTeach().teachType = (int)TeachId.Finish;
+        user.AddCurrency(Currency.Firecracker, firecrackers - user.GetCurrency(Currency.Firecracker), false);
+        user.GetUser().videoEggCount = videoEggs;
+        user.GetUser().videoEggStamp = BXDateUtil.CurrentToday();
+        user.GetBox().freeboxStamp = freeAds ? 0 : BXDateUtil.CurrentUnixMs() + 3600000;
+        foreach (Currency egg in eggs)
+        {
+            user.AddBoxCurrency(egg);
+        }
+        user.SoleSaveUser();
+
+        Session session = new Session();
+        session.Start(dir);
+        session.Wait(4);
+        // The ads' cooldowns are renewed at the start of a day, so this one is set once started.
+        UserDataManager.GetInstance().GetAD((int)ADManager.ADID.free_open_egg).cdTime = freeAds ? 0 : BXDateUtil.CurrentMs() + 3600000;
+        if (UIDriver.Find("AhuGift") != null)
+        {
+            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
+        }
+        session.Tap("HomeUI/Btn_baoxianxiang");
+        session.Wait(1);
+        return session;
+    }
+
+    /// <summary>
+    /// The object at the path and every parent of it are visible.
+    /// </summary>
+    private static bool Shown(string path)
+    {
+        for (GObject o = UIDriver.Find(path); o != null; o = o.parent)
+        {
+            if (!o.visible)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    private static string NewDataDir()
+    {
+        return Path.Combine(Path.GetTempPath(), "eggs-" + Guid.NewGuid().ToString("N"));
+    }
+
+    /// <summary>
+    /// Taps through EggUI_Open until it closes; answers the amount shown of each currency.
+    /// </summary>
+    private static long[] RevealAll(Session session)
+    {
+        long[] shown = new long[14];
+        session.Wait(2);
+        for (int i = 0; UIDriver.Find("EggUI_Open") != null; i++)
+        {
+            Assert.True(i < 5, "the reveal does not end");
+            string icon = ((GLoader)UIDriver.Find("EggUI_Open/xiaotanchuang/icon_tubiao")).icon;
+            int currency = 1;
+            while (UIPackage.GetItemURL("global", PropertyManager.GetInstance().GetPrototypeValue<CurrencyInfoPO>(currency).btnIconName[1]) != icon)
+            {
+                currency++;
+            }
+            shown[currency] += long.Parse(((GTextField)UIDriver.Find("EggUI_Open/xiaotanchuang/Text_shuliang")).text);
+            session.Tap("EggUI_Open/Btn_continue");
+            session.Wait(1);
+        }
+        return shown;
+    }
+
+    private static long[] Currencies()
+    {
+        long[] counts = new long[14];
+        for (int i = 1; i < counts.Length; i++)
+        {
+            counts[i] = UserDataManager.GetInstance().GetCurrency((Currency)i);
+        }
+        return counts;
+    }
+
+    /// <summary>
+    /// Starts the program again on the same data and answers the saved currencies.
+    /// </summary>
+    private static long[] Saved(string dir)
+    {
+        new Session().Start(dir);
+        return Currencies();
+    }
+
+    /// <summary>
+    /// The machine shows its price, takes it, and every reward the open window shows is saved.
+    /// </summary>
+    [Fact]
+    public void AnEggFromTheMachinePaysItsPriceAndSavesTheDrawnReward()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtEggs(dir, 5, 0, false);
+        long[] before = Currencies();
+        Assert.Equal("2", ((GTextField)UIDriver.Find("EggUI/Btn_daojishi/Com/title")).text);
+
+        session.Tap("EggUI/Btn_daojishi");
+        long[] shown = RevealAll(session);
+
+        Assert.True(shown[(int)Currency.Diamond] > 0);
+        before[(int)Currency.Firecracker] -= 2;
+        long[] saved = Saved(dir);
+        for (int i = 1; i < saved.Length; i++)
+        {
+            Assert.Equal(before[i] + shown[i], saved[i]);
+        }
+    }
+
+    /// <summary>
+    /// One super card is short of the machine's two: nothing is taken or drawn and the card gift
+    /// offer shows; the top bar's buy button leads to the shop.
+    /// </summary>
+    [Fact]
+    public void ShortOfCurrencyTakesNothingAndLeadsToTheShop()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtEggs(dir, 1, 0, false);
+
+        session.Tap("EggUI/Btn_daojishi");
+        session.Wait(2);
+        Assert.Null(UIDriver.Find("EggUI_Open"));
+        Assert.NotNull(UIDriver.Find("juesekubao"));
+        Assert.Equal(1, UserDataManager.GetInstance().GetCurrency(Currency.Firecracker));
+
+        session.Tap("juesekubao/Com_haohualibao/Btn_guanbi");
+        session.Tap("EggUI/Com_top/BJ_daojushuru1/Btn_goumai");
+        session.Wait(1);
+        Assert.NotNull(UIDriver.Find("GouMai"));
+        Assert.Equal(1, Saved(dir)[(int)Currency.Firecracker]);
+    }
+
+    /// <summary>
+    /// Queued eggs, first in first out: the first opens by the free-open ad; activating the next
+    /// starts its 30 minute countdown, and paying during it takes the price shown (one super card
+    /// per started 6 minutes left, plus one); the last opens free once its countdown has run out.
+    /// Close goes back Home.
+    /// </summary>
+    [Fact]
+    public void QueuedEggsOpenByAdForTheCountdownPriceOrAfterIt()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtEggs(dir, 6, 0, true, Currency.Egg_color, Currency.Egg_golden, Currency.Egg_blue);
+
+        session.Tap("EggUI/com_down_panel/Btn_mianfei");
+        RevealAll(session);
+        Assert.Equal(new List<Currency> { Currency.Egg_golden, Currency.Egg_blue }, UserDataManager.GetInstance().GetEggList());
+
+        session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        Assert.Equal("5", ((GTextField)UIDriver.Find("EggUI/com_down_panel/Btn_shoufei/Btn_HS/Com/title")).text);
+        long cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
+        session.Tap("EggUI/com_down_panel/Btn_shoufei");
+        Assert.Equal(cards - 5, UserDataManager.GetInstance().GetCurrency(Currency.Firecracker));
+        RevealAll(session);
+        Assert.Equal(new List<Currency> { Currency.Egg_blue }, UserDataManager.GetInstance().GetEggList());
+
+        session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        session.Wait(30 * 60);
+        cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
+        session.Tap("EggUI/com_down_panel/Btn_dakaianniu");
+        long[] shown = RevealAll(session);
+        Assert.Empty(UserDataManager.GetInstance().GetEggList());
+        Assert.Equal(cards + shown[(int)Currency.Firecracker], UserDataManager.GetInstance().GetCurrency(Currency.Firecracker));
+
+        session.Tap("EggUI/Com_top/Btn_guanbi");
+        Assert.NotNull(UIDriver.Find("HomeUI/Btn_baoxianxiang"));
+        Saved(dir);
+        Assert.Empty(UserDataManager.GetInstance().GetEggList());
+    }
+
+    /// <summary>
+    /// While egg videos are left for the day the locked egg offers a video instead of the price;
+    /// watching one opens the egg and uses up a video, and with none left the price shows.
+    /// </summary>
+    [Fact]
+    public void EggVideosOfTheDayReplaceThePriceUntilUsed()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtEggs(dir, 6, 1, false, Currency.Egg_golden, Currency.Egg_blue);
+
+        session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        Assert.False(Shown("EggUI/com_down_panel/Btn_shoufei"));
+        session.Tap("EggUI/com_down_panel/Btn_video");
+        RevealAll(session);
+        Assert.Equal(0, UserDataManager.GetInstance().GetUser().videoEggCount);
+        Assert.Single(UserDataManager.GetInstance().GetEggList());
+
+        session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        Assert.True(Shown("EggUI/com_down_panel/Btn_shoufei"));
+        Assert.False(Shown("EggUI/com_down_panel/Btn_video"));
+    }
+
+    /// <summary>
+    /// The machine's free egg, by ad: it is granted, the 240 minute cooldown is saved and counts
+    /// down on the screen with the paid button in its place; once the saved time has passed the
+    /// screen offers the free egg again.
+    /// </summary>
+    [Fact]
+    public void TheFreeMachineEggComesBackAfterItsCooldown()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtEggs(dir, 5, 0, true);
+
+        long start = BXDateUtil.CurrentUnixMs();
+        session.Tap("EggUI/Btn_lijidakai1");
+        long[] shown = RevealAll(session);
+        Assert.True(shown[(int)Currency.Diamond] > 0);
+        long stamp = UserDataManager.GetInstance().GetBox().freeboxStamp;
+        Assert.InRange(stamp - start, 240 * 60000L - 10000, 240 * 60000L + 10000);
+        Assert.Contains("免费倒计时: 03:5", ((GTextField)UIDriver.Find("EggUI/Text_freeTime")).text);
+        Assert.True(Shown("EggUI/Btn_daojishi"));
+
+        UserDataManager.GetInstance().GetBox().freeboxStamp = BXDateUtil.CurrentUnixMs() - 1;
+        UserDataManager.GetInstance().GetAD((int)ADManager.ADID.free_open_egg).cdTime = 0;
+        session.Tap("EggUI/Com_top/Btn_guanbi");
+        session.Tap("HomeUI/Btn_baoxianxiang");
+        Assert.True(Shown("EggUI/Btn_lijidakai1"));
+        Assert.False(Shown("EggUI/Btn_daojishi"));
+    }
+}
