@@ -1,7 +1,7 @@
 using ProtoBuf;
 
     /// <summary>
-    /// Reward row. Type 1 gives value2 of the currency value1.
+    /// Reward row. Type 1 gives value2 of the currency value1; type 2 unlocks the character value1.
     /// </summary>
     [global::ProtoBuf.ProtoContract()]
     public class AwardInfoPO 

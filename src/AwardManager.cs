@@ -19,13 +19,18 @@ public class AwardManager : SingletonManagerBase<AwardManager>
     }
 
     /// <summary>
-    /// A currency reward (type 1) adds value2 of the currency value1.
+    /// A currency reward (type 1) adds value2 of the currency value1; a character reward (type 2)
+    /// unlocks the character value1.
     /// </summary>
     public void Award(AwardInfoPO award)
     {
         if (award.type == 1)
         {
             SingletonManagerBase<UserDataManager>.GetInstance().AddCurrency((Currency)award.value1, award.value2);
+        }
+        else if (award.type == 2)
+        {
+            SingletonManagerBase<UserDataManager>.GetInstance().GetPlayer(award.value1).isLock = false;
         }
     }
 }

@@ -36,6 +36,26 @@ public class FUIManager : FUIManagerBase
         Instance = this;
     }
 
+    /// <summary>
+    /// 每帧让当前界面的窗口读按键 (返回键); 有接收按键的弹窗时, 按键归弹窗 (FUIPopupManager).
+    /// </summary>
+    private void Update()
+    {
+        if (!IsShowInterface(_curInterfaceId) || SingletonManagerBase<FUIPopupManager>.GetInstance().IsPopupJoystick())
+        {
+            return;
+        }
+        UIInterfacePO po = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<UIInterfacePO>((int)_curInterfaceId);
+        for (int i = 0; i < po.windowIds.Count; i++)
+        {
+            FUIWindowBase window = GetWindow((FUIWindowId)po.windowIds[i]);
+            if (window != null && window.IsShow())
+            {
+                window.UpdateJoystick();
+            }
+        }
+    }
+
     public static Type FUIWindowType(string name)
     {
         return Type.GetType("FUIWindow_" + name + "VO");

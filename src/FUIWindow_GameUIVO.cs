@@ -260,6 +260,18 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         GameManager.GameToPause();
     }
 
+    /// <summary>
+    /// The back key goes only to the global handler, which pauses a run (Global.CallCustomEvent);
+    /// the run does not animate back to the screen before it.
+    /// </summary>
+    protected override void PressBLogic()
+    {
+        if (_globalPressB != null)
+        {
+            _globalPressB();
+        }
+    }
+
     private void PushSwipe(SwipeDirection dir)
     {
         if (Global.gamePushSwipe != null)

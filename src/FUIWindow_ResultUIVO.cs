@@ -633,6 +633,18 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         return list[index].id;
     }
 
+    /// <summary>
+    /// The back key goes only to the global handler, which asks whether to quit (Global.CallCustomEvent):
+    /// the result has no screen before it to go back to.
+    /// </summary>
+    protected override void PressBLogic()
+    {
+        if (_globalPressB != null)
+        {
+            _globalPressB();
+        }
+    }
+
     private void GotoHome(FUIEventCallBack callBack)
     {
         // Every navigation handler does nothing unless isReleaseShowTerrains is set.

@@ -1,7 +1,7 @@
 // Stand-in for the BestHTTP library: real requests through System.Net.Http (10 s at most),
 // answered on the engine's frame loop, on the frame after the request was sent. A URL that starts with an address listed under "redirects" in
-// settings.json goes to the address given there instead; "" there means no service: an empty
-// answer.
+// settings.json goes to the address given there instead ("redeemServer": the redeem server's
+// replacement); "" there means no service: an empty answer.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -34,7 +34,8 @@ namespace BestHTTP
             {
                 if (url.StartsWith(redirect.Key, StringComparison.Ordinal))
                 {
-                    url = redirect.Value.Length == 0 ? null : redirect.Value + url.Substring(redirect.Key.Length);
+                    string to = redirect.Value == "redeemServer" ? RedeemServer.Address : redirect.Value;
+                    url = to.Length == 0 ? null : to + url.Substring(redirect.Key.Length);
                     break;
                 }
             }

@@ -90,15 +90,16 @@ public class CharacterTests
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_kaishi"));
         Assert.Equal(2004, Constant.runRolePlayerId);
 
-        Restart(dir);
+        session = Restart(dir);
         UserDataManager user = UserDataManager.GetInstance();
         Assert.Equal(2004, user.GetUser().selectHeroId);
         Assert.False(Player(2004).isLock);
-        Assert.Equal(1, Player(2004).doubleGoldLv);
         Assert.Equal(3000, user.GetCurrency(Currency.Gold));
         Assert.Equal(2, user.GetCurrency(Currency.PropDouble));
-        // The Home runner, the one the next run takes, is the selected character.
-        Assert.Equal(2004, Constant.runRolePlayerId);
+        // The next run takes the selected character with its upgraded prop.
+        session.Tap("HomeUI/Btn_kaishi");
+        Assert.Equal(2004, PlayerManager.GetInstance().GetPlayerCtrl().CurPlayerInf.id);
+        Assert.Equal(1, PlayerManager.GetInstance().GetBufferPropLevel(BufferType.Prop_Double));
     }
 
     [Fact]
@@ -106,6 +107,9 @@ public class CharacterTests
     {
         string dir = NewDir();
         Session session = StartAtCharacters(dir, 500, 15);
+        // Browsing away and back takes off the free-by-ad offer that one random prop may show.
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
         // No helmet cards: the popup opens and nothing is paid.
         session.Tap(Screen + "List/1/Btn_xiaohao");
         Assert.NotNull(UIDriver.Find("Jianzhushengji"));
@@ -146,6 +150,13 @@ public class CharacterTests
         session.Wait(1);
         Assert.Equal("支付失败", Text("GlobalTextPopupMessage/shezhi/Text"));
         Assert.True(Player(2014).isLock);
+
+        // Paid, the gift's character award unlocks her.
+        session.Tap("GlobalTextPopupMessage/shezhi/Btn_queding");
+        BXSDK.SetTestBilling(1, new System.Collections.Generic.List<string>());
+        session.Tap(Screen + "Btn_BuyPlayer");
+        session.Wait(1);
+        Assert.False(Player(2014).isLock);
     }
 
     /// <summary>

@@ -13,9 +13,17 @@ using Xunit;
 /// Button_Watch: an ad puts the runner on it for that run. The motorbike window (Gamemoto) is
 /// opened here the way Home's button handler opens it.
 /// </summary>
-public class MotorTests
+public class MotorTests : IDisposable
 {
     private const int Motor = 2201;
+
+    /// <summary>
+    /// The program's statics outlive a session here: the next test's program has not ended a run.
+    /// </summary>
+    public void Dispose()
+    {
+        Constant.isGameRelease = false;
+    }
 
     /// <summary>
     /// A user past the tutorial who owns every character (so no character trial follows a run),

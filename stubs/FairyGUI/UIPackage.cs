@@ -8,7 +8,7 @@
 //                                               URL "ui://" + package id + item id; extention:
 //                                               Component (the default), Button, Label, ProgressBar
 //       <controller name="c1" pages="3"/>        pages: a count, or page names "up,down,over"
-//       <transition name="XIN"/>
+//       <transition name="XIN"/>                 a timeline (Transition); its items below
 //       <image name="cover_image"/>              the children, in index order: image, graph, text,
 //       <component name="Btn" src="ui://..."/>  richtext, inputtext, loader, group, list, component
 //     </component>                               (src = URL of a component of any added package)
@@ -16,11 +16,15 @@
 //   </package>
 // Optional attributes, on a child or on a component item (a child's override its item's):
 //   x, y, width, height (numbers; list scrolling uses the list's and its items' widths),
-//   visible="false", text or title (text kinds; a button's or label's title), icon (loader, button,
-//   label), value and max (progress bar), group="<name of a group among the siblings>" (the child
-//   is hidden while that group is), and on a list: defaultItem="ui://..." and layout="row"
-//   (children laid out left to right; the default is top to bottom). A list's <item/> elements
-//   are items made from its defaultItem when the view is built (attributes as above).
+//   visible="false"/"true", text or title (text kinds; a button's or label's title), icon (loader,
+//   button, label), value and max (progress bar), group="<name of a group among the siblings>"
+//   (the child is hidden while that group is), alpha, scale="sx,sy", and on a list:
+//   defaultItem="ui://..." and layout="row" (children laid out left to right; the default is top
+//   to bottom). A list's <item/> elements are items made from its defaultItem when the view is
+//   built (attributes as above).
+// A transition's items: <set target="<child name>" .../> with the attributes above, set on that
+// child of the component when a Play of the transition ends (before its callback), in order:
+//   <transition name="IN"><set target="Btn_qianghua" visible="true"/></transition>
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -188,7 +192,7 @@ namespace FairyGUI
                 }
                 if (kind == "transition")
                 {
-                    com.transitions.Add(new Transition(elName));
+                    com.transitions.Add(new Transition(elName, com, new List<XElement>(el.Elements("set"))));
                     continue;
                 }
                 GObject child = NewChild(kind, el);
@@ -245,7 +249,7 @@ namespace FairyGUI
             return new List<string>((pages ?? string.Empty).Split(','));
         }
 
-        private static void Apply(GObject obj, XElement el)
+        internal static void Apply(GObject obj, XElement el)
         {
             foreach (XAttribute attr in el.Attributes())
             {
@@ -257,6 +261,8 @@ namespace FairyGUI
                     case "width": obj.width = Number(v); break;
                     case "height": obj.height = Number(v); break;
                     case "visible": obj.visible = v != "false"; break;
+                    case "alpha": obj.alpha = Number(v); break;
+                    case "scale": obj.SetScale(Number(v.Split(',')[0]), Number(v.Split(',')[1])); break;
                     case "text":
                     case "title": obj.text = v; break;
                     case "icon": obj.icon = v; break;

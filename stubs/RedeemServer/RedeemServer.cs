@@ -1,6 +1,6 @@
-// Stands in for the redeem-code server that RedeemManager.URL names: a small HTTP server on
-// loopback (settings.json "redeemServer": its address and the signing key; "redirects" sends
-// RedeemManager's requests here). It reads the `content`/`sign` query (base64 JSON holding the
+// Stands in for the redeem-code server that RedeemManager.URL names: a small HTTP server on a free
+// loopback port of its own (settings.json "redeemServer": the signing key; "redirects" sends
+// RedeemManager's requests to "redeemServer", this server's address). It reads the `content`/`sign` query (base64 JSON holding the
 // code as "key", signed with MD5(content + key)), looks the code up in RedeemServer/codes.json,
 // and answers {"result": "1", "content": base64 JSON of state, giftDesc, reward}; state 1 redeemed,
 // -1 no such code, -2 used. A redeemed code is marked used in redeemed_codes.json in the app's
@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using System.Threading;
@@ -18,9 +19,11 @@ public static class RedeemServer
 {
     private static HttpListener _listener;
 
+    /// <summary>Where the server listens, once started.</summary>
+    public static string Address { get; private set; }
+
     private class Settings
     {
-        public string address;
         public string signKey;
     }
 
@@ -31,7 +34,7 @@ public static class RedeemServer
         public string desc;
     }
 
-    /// <summary>Starts listening on the settings' address, once for the process.</summary>
+    /// <summary>Starts listening on a free loopback port, once for the process.</summary>
     public static void Start()
     {
         if (_listener != null)
@@ -39,8 +42,12 @@ public static class RedeemServer
             return;
         }
         Settings settings = StubSettings.Read<Settings>("redeemServer");
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        Address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
         _listener = new HttpListener();
-        _listener.Prefixes.Add(settings.address);
+        _listener.Prefixes.Add(Address);
         _listener.Start();
         new Thread(() =>
         {

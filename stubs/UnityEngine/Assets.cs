@@ -1,5 +1,6 @@
 // Stand-in for the game engine's assets: Resources (files under EngineHost.ResourcesRoot), TextAsset,
-// prefabs (JSON files "<path>.prefab") and Instantiate, which copies an object tree into the scene.
+// prefabs (JSON files "<path>.prefab"), ScriptableObjects (JSON files "<path>.asset": an object whose
+// keys set fields as a prefab's component keys do) and Instantiate, which copies an object tree into the scene.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,7 +42,8 @@ namespace UnityEngine
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
-        // A prefab for a GameObject or a component of its root, a TextAsset for any other file; null when missing.
+        // A prefab for a GameObject or a component of its root, an .asset for a ScriptableObject, a TextAsset
+        // for any other file; null when missing.
         public static Object Load(string path, Type systemTypeInstance)
         {
             string dir = Path.Combine(EngineHost.ResourcesRoot, Path.GetDirectoryName(path) ?? "");
@@ -57,14 +59,17 @@ namespace UnityEngine
             string text = files.Find(f => !f.EndsWith(".prefab"));
             bool wantObject = systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject)
                 || typeof(Component).IsAssignableFrom(systemTypeInstance);
-            string file = wantObject && prefab != null ? prefab : systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? text : null;
+            bool wantScriptable = typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance);
+            string file = wantObject && prefab != null ? prefab : wantScriptable ? files.Find(f => f.EndsWith(".asset"))
+                : systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? text : null;
             if (file == null)
             {
                 return null;
             }
             if (!loaded.TryGetValue(file, out Object asset))
             {
-                asset = file == prefab ? Prefab.Load(file) : new TextAsset(File.ReadAllBytes(file)) { name = name };
+                asset = file == prefab ? Prefab.Load(file) : wantScriptable ? Prefab.LoadAsset(file, systemTypeInstance)
+                    : new TextAsset(File.ReadAllBytes(file)) { name = name };
                 loaded[file] = asset;
             }
             return asset is GameObject g && typeof(Component).IsAssignableFrom(systemTypeInstance) ? g.GetComponent(systemTypeInstance) : asset;
@@ -93,6 +98,17 @@ namespace UnityEngine
                     Assign(f.Key, f.Value, root);
                 }
                 return root;
+            }
+        }
+
+        internal static Object LoadAsset(string file, Type type)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
+                Object asset = (Object)Activator.CreateInstance(type, true);
+                asset.name = Path.GetFileNameWithoutExtension(file);
+                Assign(asset, doc.RootElement, null);
+                return asset;
             }
         }
 

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using FairyGUI;
+using Host;
+using Xunit;
+
+/// <summary>
+/// Jobs 10 and 11: the settings window from Home (switches, help), the code window against the
+/// redeem server's replacement, and the billing answer a purchase gets.
+/// </summary>
+public class SettingsTests
+{
+    private static Session StartAtHome(string dir)
+    {
+        Session session = new Session();
+        session.Start(dir);
+        session.Wait(3);
+        return session;
+    }
+
+    private static string NewDataDir()
+    {
+        return Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+    }
+
+    private static bool Ticked(int row)
+    {
+        return UIDriver.Find("GameSettingUI/shezhi/list/" + row + "/duihao").visible;
+    }
+
+    [Fact]
+    public void MusicSwitchStaysOffAfterRestartAndHelpOpensAndCloses()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtHome(dir);
+        session.Tap("HomeUI/Btn_shezhi");
+        Assert.True(Ticked(0));
+        session.Tap("GameSettingUI/shezhi/list/0");
+        Assert.False(Ticked(0));
+        Assert.False(Constant.IsBGMOn);
+
+        session.Tap("GameSettingUI/shezhi/Btn_bangzhuxinxi");
+        Assert.Contains("Text : GRichTextField text=\"帮助\"", session.Screen());
+        session.Tap("Bangzhuxinxi/shezhi/Btn_guanbi");
+        Assert.DoesNotContain("Bangzhuxinxi :", session.Screen());
+
+        // A program started afresh has its music on until the saved setting is applied.
+        Constant.IsBGMOn = true;
+        session = StartAtHome(dir);
+        Assert.False(Constant.IsBGMOn);
+        Assert.True(Constant.IsSoundOn);
+        session.Tap("HomeUI/Btn_shezhi");
+        Assert.False(Ticked(0));
+        Assert.True(Ticked(1));
+    }
+
+    [Fact]
+    public void GoodCodeGrantsItsRewardOnceThenReadsUsed()
+    {
+        string dir = NewDataDir();
+        Session session = StartAtHome(dir);
+        long gold = UserDataManager.GetInstance().GetCurrency(Currency.Gold);
+        session.Tap("HomeUI/Btn_shezhi");
+        session.Tap("GameSettingUI/shezhi/Btn_DuiHuan");
+        session.Type("CodeUI/DuiHuanMa/Com_shurukuang/Input", "RUNNER500");
+        session.Tap("CodeUI/DuiHuanMa/Btn_exchange");
+        string screen = session.Screen();
+        Assert.Contains("desc : GTextField text=\"金币 x500\"", screen);
+        Assert.DoesNotContain("CodeUI :", screen);
+        Assert.DoesNotContain("WaitUI :", screen);
+
+        session.Tap("RewardTips/com/Btn_guanbi");
+        session.Tap("GameSettingUI/shezhi/Btn_DuiHuan");
+        session.Type("CodeUI/DuiHuanMa/Com_shurukuang/Input", "RUNNER500");
+        session.Tap("CodeUI/DuiHuanMa/Btn_exchange");
+        Assert.Contains("Text : GTextField text=\"激活码已使用!\"", session.Screen());
+
+        StartAtHome(dir);
+        Assert.Equal(gold + 500, UserDataManager.GetInstance().GetCurrency(Currency.Gold));
+    }
+
+    [Fact]
+    public void RedeemReadsEveryRewardPairAndTellsAnUnknownCode()
+    {
+        Session session = StartAtHome(NewDataDir());
+        RedeemManager redeem = RedeemManager.GetInstance();
+        List<string> answers = new List<string>();
+        redeem.Redeem("GOLDRUSH", (result, desc) => answers.Add(result + desc));
+        session.Wait(0.1f);
+        Assert.Equal(new[] { "1Finished" }, answers);
+        List<RedeemManager.Reward> rewards = redeem.GetRewards();
+        Assert.Equal(new[] { (1, 1000), (2, 20) }, rewards.ConvertAll(r => (r.type, r.count)));
+
+        redeem.Redeem("NOSUCH", (result, desc) => answers.Add(result + desc));
+        session.Wait(0.1f);
+        Assert.Equal("0没有此激活码!", answers[1]);
+        Assert.Null(redeem.GetRewards());
+    }
+
+    [Fact]
+    public void PurchaseThroughPayManagerComesBackUnpaid()
+    {
+        Session session = StartAtHome(NewDataDir());
+        int answer = -1;
+        PayManager.GetInstance().Pay("PAY_ID_4", result => answer = result);
+        session.Wait(0.5f);
+        Assert.Equal(0, answer);
+        Assert.Contains("Text : GTextField text=\"支付失败\"", session.Screen());
+    }
+}

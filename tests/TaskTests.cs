@@ -1,0 +1,189 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using FairyGUI;
+using Host;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 9, the daily task: Home's task button shows today's task and its progress, a run's pickups
+/// move it, a finished task pays the award of its day once, and a new day brings a new task.
+/// </summary>
+public class TaskTests
+{
+    private const long DAY_MS = 86400000L;
+
+    private static string NewDataDir()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "task-" + Guid.NewGuid().ToString("N"));
+        EngineHost.Reset(dir);
+        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
+        while (load.MoveNext())
+        {
+        }
+        return dir;
+    }
+
+    /// <summary>
+    /// A user past the tutorial whose task today is row 2 (collect 100 coins, first award of the
+    /// track) at the given progress, started and waiting on Home (the gift the first Home of the
+    /// process offers is closed).
+    /// </summary>
+    private static Session StartAtHome(long plan)
+    {
+        string dir = NewDataDir();
+        UserDataManager user = UserDataManager.GetInstance();
+        user.GetTeach().teachType = (int)TeachId.Finish;
+        STask task = user.GetTask();
+        task.id = 2;
+        task.dayStamp = BXDateUtil.CurrentToday();
+        task.dayCount = 1;
+        task.taskPlan.Add(plan);
+        task.taskMaxPlan.Add(100);
+        user.SoleSaveTask();
+
+        // The program's statics outlive a session here; a program that starts afresh has not yet
+        // ended a run, so Home keeps the user's own character.
+        Constant.isGameRelease = false;
+        Session session = new Session();
+        session.Start(dir);
+        session.Wait(4);
+        if (UIDriver.Find("AhuGift") != null)
+        {
+            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
+        }
+        return session;
+    }
+
+    /// <summary>
+    /// What the runner's trigger does when a coin on the laid track touches it (no physics here).
+    /// </summary>
+    private static void PickUpCoin(Session session)
+    {
+        foreach (TerrainManagerV3.ShowTerrain showTerrain in TerrainManagerV3.GetInstance().ShowTerrains)
+        {
+            foreach (TerrainObject obj in showTerrain.terrain.ChildDic.Values)
+            {
+                if (obj.InfPo.objectType == (int)BIObjectTypeV2.Currency && obj.IsShowBoxCollider)
+                {
+                    Collider box = obj.transform.Find("Colliders/box").GetComponent<Collider>();
+                    typeof(PlayerController).GetMethod("OnTriggerEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PlayerManager.GetInstance().GetPlayerCtrl(), new object[] { box });
+                    session.Wait(0.2f);
+                    return;
+                }
+            }
+        }
+        throw new InvalidOperationException("no coin on the track");
+    }
+
+    private static void ExitRunToHome(Session session)
+    {
+        session.Tap("GameUI/Btn_zanting");
+        session.Tap("GamePauseUI/tanchaung/Btn_exit");
+        session.Wait(2);
+        session.Tap("ResultUI/Btn_guanbi");
+        session.Wait(3);
+    }
+
+    private static string TaskCount()
+    {
+        return ((GTextField)UIDriver.Find("MeiRiRenWu/Renwu_1/List_Prop/0/Text_Count")).text;
+    }
+
+    /// <summary>
+    /// Home's task button shows the task and its progress, close goes back; coins picked up in a
+    /// run count towards it, and the progress shows there afterwards and is saved.
+    /// </summary>
+    [Fact]
+    public void TheTaskShowsFromHomeAndARunsCoinsMoveIt()
+    {
+        Session session = StartAtHome(0);
+        session.Tap("HomeUI/Btn_Task");
+        Assert.Equal("收集100个金币", ((GTextField)UIDriver.Find("MeiRiRenWu/Renwu_1/Text_taskName")).text);
+        Assert.Equal("0/100", TaskCount());
+        session.Tap("MeiRiRenWu/Renwu_1/Btn_Close");
+        Assert.Null(UIDriver.Find("MeiRiRenWu"));
+
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(3);
+        PickUpCoin(session);
+        PickUpCoin(session);
+        ExitRunToHome(session);
+        session.Tap("HomeUI/Btn_Task");
+        Assert.Equal("2/100", TaskCount());
+
+        EngineHost.Reset(Application.persistentDataPath);
+        Assert.Equal(2, UserDataManager.GetInstance().GetTask().taskPlan[0]);
+    }
+
+    /// <summary>
+    /// The coin that finishes the task pays the day's award (100 gold) once; coins after it pay
+    /// nothing more. The task window then shows it done, and the award and the state are saved.
+    /// </summary>
+    [Fact]
+    public void AFinishedTaskPaysItsAwardOnce()
+    {
+        Session session = StartAtHome(99);
+        UserDataManager user = UserDataManager.GetInstance();
+        long gold = user.GetCurrency(Currency.Gold);
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(3);
+
+        PickUpCoin(session);
+        session.Wait(4);
+        Assert.Equal(TaskState.Finish, (TaskState)user.GetTask().taskState);
+        Assert.Equal(gold + 100, user.GetCurrency(Currency.Gold));
+        PickUpCoin(session);
+        session.Wait(4);
+        Assert.Equal(gold + 100, user.GetCurrency(Currency.Gold));
+
+        ExitRunToHome(session);
+        session.Tap("HomeUI/Btn_Task");
+        Assert.True(UIDriver.Find("MeiRiRenWu/Renwu_1/List_Prop/0/tick").visible);
+        // The day's award slot shows it claimed.
+        Assert.True(UIDriver.Find("MeiRiRenWu/Renwu_2/List_jiangli/0/lingwan").visible);
+        Assert.False(UIDriver.Find("MeiRiRenWu/Renwu_2/List_jiangli/0/zhengchang").visible);
+        gold = user.GetCurrency(Currency.Gold);
+        EngineHost.Reset(Application.persistentDataPath);
+        Assert.Equal(gold, UserDataManager.GetInstance().GetCurrency(Currency.Gold));
+        Assert.Equal(TaskState.Finish, (TaskState)UserDataManager.GetInstance().GetTask().taskState);
+    }
+
+    /// <summary>
+    /// A new day draws a row's task with fresh progress and saves it; the award track stays on an
+    /// unfinished day, moves on after a finished one and goes back to its start after the last.
+    /// </summary>
+    [Fact]
+    public void ANewDayDrawsANewTask()
+    {
+        string dir = NewDataDir();
+        STask task = UserDataManager.GetInstance().GetTask();
+        task.id = 2;
+        task.dayCount = 2;
+        task.taskPlan.Add(50);
+        task.taskMaxPlan.Add(100);
+        long today = BXDateUtil.CurrentToday();
+        int[] finished = { (int)TaskState.Run, (int)TaskState.Finish, (int)TaskState.Finish };
+        int[] dayCounts = { 2, 3, 1 };
+        for (int i = 0; i < finished.Length; i++)
+        {
+            task.dayStamp = today - DAY_MS;
+            task.taskState = finished[i];
+            task.dayCount = i == 2 ? 5 : task.dayCount;
+            TaskManager.TaskData data = TaskManager.GetInstance().GetCurTask();
+            TaskRandomInfoPO row = PropertyManager.GetInstance().GetPrototypeValue<TaskRandomInfoPO>(data.stask.id);
+            Assert.Equal(today, data.stask.dayStamp);
+            Assert.Equal(dayCounts[i], data.stask.dayCount);
+            Assert.Equal(TaskState.Run, (TaskState)data.stask.taskState);
+            Assert.Equal(row.conditionId.Count, data.conditions.Count);
+            Assert.All(data.stask.taskPlan, plan => Assert.Equal(0, plan));
+            Assert.All(data.stask.taskMaxPlan, max => Assert.Equal(row.maxCount, max));
+        }
+
+        EngineHost.Reset(dir);
+        Assert.Equal(today, UserDataManager.GetInstance().GetTask().dayStamp);
+        Assert.Equal(1, UserDataManager.GetInstance().GetTask().dayCount);
+    }
+}
