@@ -13,9 +13,10 @@ namespace Host
     ///   wait &lt;seconds&gt;               let time pass
     ///   key back                      press the back key
     ///   focus &lt;on|off&gt;               the app gains or loses focus
+    ///   dialog &lt;ok|cancel&gt;           answer the SDK's native dialog
     ///   screen                        print the visible UI tree
     ///   # ...                         a comment
-    /// After a tap, text, swipe, key or focus change SettleSeconds pass, so what it starts can show.
+    /// After a tap, text, swipe, key, focus change or answer SettleSeconds pass, so what it starts can show.
     /// </summary>
     public class Session
     {
@@ -72,6 +73,10 @@ namespace Host
                         break;
                     case "focus":
                         Focus(arg == "on" ? true : arg == "off" ? false : throw new ArgumentException("focus on or off"));
+                        break;
+                    case "dialog":
+                        BXSDK.AnswerDialog(arg == "ok" ? 1 : arg == "cancel" ? 0 : throw new ArgumentException("dialog ok or cancel"));
+                        Wait(SettleSeconds);
                         break;
                     case "screen":
                         return Screen();

@@ -58,7 +58,7 @@ public class TaskTests
     }
 
     /// <summary>
-    /// What the runner's trigger does when a coin on the laid track touches it (no physics here).
+    /// What the runner's trigger does when a coin on the laid track touches it, at once.
     /// </summary>
     private static void PickUpCoin(Session session)
     {
@@ -111,11 +111,14 @@ public class TaskTests
         PickUpCoin(session);
         PickUpCoin(session);
         ExitRunToHome(session);
+        // Every coin of the run counts: the two picked up and those the runner ran through.
+        long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
+        Assert.True(coins > 2);
         session.Tap("HomeUI/Btn_Task");
-        Assert.Equal("2/100", TaskCount());
+        Assert.Equal(coins + "/100", TaskCount());
 
         EngineHost.Reset(Application.persistentDataPath);
-        Assert.Equal(2, UserDataManager.GetInstance().GetTask().taskPlan[0]);
+        Assert.Equal(coins, UserDataManager.GetInstance().GetTask().taskPlan[0]);
     }
 
     /// <summary>
@@ -136,7 +139,8 @@ public class TaskTests
         Assert.Equal(TaskState.Finish, (TaskState)user.GetTask().taskState);
         Assert.Equal(gold + 100, user.GetCurrency(Currency.Gold));
         PickUpCoin(session);
-        session.Wait(4);
+        // Not longer: the runner would reach the roadblock in its lane.
+        session.Wait(2);
         Assert.Equal(gold + 100, user.GetCurrency(Currency.Gold));
 
         ExitRunToHome(session);

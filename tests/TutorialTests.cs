@@ -8,8 +8,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 13, the tutorial, driven from the start through the host. The engine has no physics, so
-/// the runner reaching a teaching point on the track is made by the call its trigger makes.
+/// Job 13, the tutorial, driven from the start through the host. The runner meets the teaching
+/// points in its way; the test reaches each at a set moment by the call its trigger makes.
 /// </summary>
 public class TutorialTests
 {

@@ -147,7 +147,7 @@ namespace UnityEngine
         }
 
         // An exception in a script is logged and the frame goes on.
-        static void Send(MonoBehaviour b, string name, params object[] args)
+        internal static void Send(MonoBehaviour b, string name, params object[] args)
         {
             MethodInfo m = Method(b.GetType(), name, args.Length);
             if (m == null)
