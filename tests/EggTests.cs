@@ -177,6 +177,8 @@ public class EggTests
         Assert.Equal(new List<Currency> { Currency.Egg_golden, Currency.Egg_blue }, UserDataManager.GetInstance().GetEggList());
 
         session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        // A second into the countdown (at its very start the price still counts the full 30 minutes).
+        session.Wait(1);
         Assert.Equal("5", ((GTextField)UIDriver.Find("EggUI/com_down_panel/Btn_shoufei/Btn_HS/Com/title")).text);
         long cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
         session.Tap("EggUI/com_down_panel/Btn_shoufei");

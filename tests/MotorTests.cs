@@ -137,11 +137,8 @@ public class MotorTests : IDisposable
 
         Run(session);
         SUser user = UserDataManager.GetInstance().GetUser();
-        Assert.Equal(1, user.isMotorShiwan);
+        // The motorbike pickup at the start of the track mounts the tried motorbike.
         Assert.Equal(1, Runner().transform.Find("Motor").childCount);
-        // What the runner's trigger does on a motorbike pickup (Event_MotorCollider); no level
-        // piece carries one.
-        Runner().SetMotorState(true);
         Assert.True(Runner().isMotor);
         Assert.Equal(0, user.isMotorShiwan);
         Assert.InRange(UserDataManager.GetInstance().GetMotor(Motor).cooldownStamp - BXDateUtil.CurrentMs(), 86390000L, 86400000L);
