@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using FairyGUI;
@@ -18,7 +17,7 @@ public class BindingTests
     [Fact]
     public void EveryBoundComponentBuildsFromItsView()
     {
-        EngineHost.Reset(Path.Combine(Path.GetTempPath(), "bindings-" + Guid.NewGuid().ToString("N")));
+        EngineHost.Reset(Play.NewDataDir("bindings"));
         FairyGUIBinders.bindAll();
         UIPackage.AddPackage("UI/global");
         UIPackage.AddPackage("UI/game");

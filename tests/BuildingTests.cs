@@ -1,9 +1,5 @@
-using System;
-using System.Collections;
-using System.IO;
 using FairyGUI;
 using Host;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -21,11 +17,8 @@ public class BuildingTests
     /// </summary>
     private static Session StartAtHome(string dir, long gold, int[] home1Levels, bool home2Open = false, int homeId = 1)
     {
-        EngineHost.Reset(dir);
-        LoadProtoData();
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
-        user.AddCurrency(Currency.Gold, gold - user.GetCurrency(Currency.Gold), false);
+        UserDataManager user = Play.PastTutorial(dir);
+        Play.SetCurrency(Currency.Gold, gold);
         for (int i = 0; i < home1Levels.Length; i++)
         {
             user.SetHomeData(1, i + 1, home1Levels[i]);
@@ -33,33 +26,12 @@ public class BuildingTests
         user.GetHome(2).isLock = !home2Open;
         user.GetUser().selectHomeId = homeId;
         user.SoleSaveUser();
-
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
-        return session;
-    }
-
-    private static void LoadProtoData()
-    {
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-    }
-
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "building-" + Guid.NewGuid().ToString("N"));
+        return Play.StartAtHome(dir);
     }
 
     private static string Gold()
     {
-        return ((GTextField)UIDriver.Find("HomeUpgrade/ding/BJ_daojushuru/Text_shuliang")).text;
+        return Play.Text("HomeUpgrade/ding/BJ_daojushuru/Text_shuliang");
     }
 
     /// <summary>
@@ -85,7 +57,7 @@ public class BuildingTests
     [Fact]
     public void AnUpgradePaysAndSaves()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("building");
         Session session = StartAtHome(dir, 1000, new[] { 1 });
         session.Tap("HomeUI/Btn_qianghua");
         Assert.Contains("HomeUpgrade : UI_HomeUpgrade", session.Screen());
@@ -102,8 +74,7 @@ public class BuildingTests
         session.Tap("HomeUpgrade/ding/Btn_guanbi");
         Assert.Contains("HomeUI : UI_HomeUI", session.Screen());
 
-        EngineHost.Reset(dir);
-        LoadProtoData();
+        Play.Load(dir);
         UserDataManager data = UserDataManager.GetInstance();
         Assert.Equal(1000 - price, data.GetCurrency(Currency.Gold));
         Assert.Equal(1, data.GetHomeEntryLevel(data.GetHome(1), typeId));
@@ -113,7 +84,7 @@ public class BuildingTests
     [Fact]
     public void TheNextHomeUnlocksOnlyWhenTheCurrentIsAtItsMax()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("building");
         Session session = StartAtHome(dir, 5000, new[] { 5, 5, 4, 4 });
         session.Tap("HomeUI/Btn_qianghua");
         session.Tap(Slot(3, 4) + "Btn_buidl");
@@ -135,8 +106,7 @@ public class BuildingTests
         Assert.Equal(1, Constant.Select_HomeId);
         Assert.DoesNotContain("Jiesuojianzhu :", session.Screen());
 
-        EngineHost.Reset(dir);
-        LoadProtoData();
+        Play.Load(dir);
         Assert.False(UserDataManager.GetInstance().GetHome(2).isLock);
     }
 
@@ -147,7 +117,7 @@ public class BuildingTests
     [Fact]
     public void HomeOneWithTooLittleGoldOffersThePaidFinishAll()
     {
-        Session session = StartAtHome(NewDataDir(), 10, new[] { 1 });
+        Session session = StartAtHome(Play.NewDataDir("building"), 10, new[] { 1 });
         session.Tap("HomeUI/Btn_qianghua");
         int typeId = WithoutAdOffer(2);
         session.Tap(Slot(typeId, 0) + "Btn_buidl");
@@ -165,7 +135,7 @@ public class BuildingTests
     [Fact]
     public void LaterHomesOfferTheFreeBuildByAdWhileTheDayCountLasts()
     {
-        Session session = StartAtHome(NewDataDir(), 10, new[] { 5, 5, 5, 5 }, true, 2);
+        Session session = StartAtHome(Play.NewDataDir("building"), 10, new[] { 5, 5, 5, 5 }, true, 2);
         session.Tap("HomeUI/Btn_qianghua");
         UserDataManager data = UserDataManager.GetInstance();
         data.GetUser().videoBuildCount = 1;
@@ -189,7 +159,7 @@ public class BuildingTests
     [Fact]
     public void ALockedHomeSendsBackToBuild()
     {
-        Session session = StartAtHome(NewDataDir(), 1000, new[] { 1 });
+        Session session = StartAtHome(Play.NewDataDir("building"), 1000, new[] { 1 });
         session.Tap("HomeUI/Btn_zuoyou/Btn_you");
         session.Wait(2);
         Assert.Equal(2, Constant.Select_HomeId);

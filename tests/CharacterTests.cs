@@ -1,9 +1,6 @@
 using System;
-using System.Collections;
-using System.IO;
 using FairyGUI;
 using Host;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -20,47 +17,15 @@ public class CharacterTests
     /// </summary>
     private static Session StartAtCharacters(string dir, long gold, long doubleCards)
     {
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
-        user.AddCurrency(Currency.Gold, gold - user.GetCurrency(Currency.Gold), false);
+        UserDataManager user = Play.PastTutorial(dir);
+        Play.SetCurrency(Currency.Gold, gold);
         user.AddCurrency(Currency.PropDouble, doubleCards, false);
         user.SoleSaveUser();
 
-        Session session = Restart(dir);
+        Session session = Play.StartAtHome(dir);
         session.Tap("HomeUI/zhu");
-        Assert.Equal("小跑", Text(Screen + "roleName"));
+        Assert.Equal("小跑", Play.Text(Screen + "roleName"));
         return session;
-    }
-
-    private static Session Restart(string dir)
-    {
-        // A new process has released no run yet (an earlier test's run leaves this set, and Home
-        // would then put a gift character on show in place of the selected one).
-        Constant.isGameRelease = false;
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
-        // The first Home of a session offers a gift.
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
-        return session;
-    }
-
-    private static string NewDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "characters-" + Guid.NewGuid().ToString("N"));
-    }
-
-    private static string Text(string path)
-    {
-        return ((GTextField)UIDriver.Find(path)).text;
     }
 
     private static SPlayer Player(int id)
@@ -71,26 +36,26 @@ public class CharacterTests
     [Fact]
     public void BuyUpgradeAndSelectCarryIntoTheNextStart()
     {
-        string dir = NewDir();
+        string dir = Play.NewDataDir("characters");
         Session session = StartAtCharacters(dir, 5000, 3);
         session.Tap(Screen + "com_changeRole/Btn_you");
-        Assert.Equal("第一场景建造满级解锁阿海", Text(Screen + "roleName"));
+        Assert.Equal("第一场景建造满级解锁阿海", Play.Text(Screen + "roleName"));
         session.Tap(Screen + "com_changeRole/Btn_you");
-        Assert.Equal("小金", Text(Screen + "roleName"));
-        Assert.Equal("2000", Text(Screen + "Btn_BuyPlayer/Btn_HS/Com/title"));
+        Assert.Equal("小金", Play.Text(Screen + "roleName"));
+        Assert.Equal("2000", Play.Text(Screen + "Btn_BuyPlayer/Btn_HS/Com/title"));
 
         session.Tap(Screen + "Btn_BuyPlayer");
         Assert.False(Player(2004).isLock);
-        Assert.Equal("3000", Text(Screen + "ding/BJ_daojushuru/Text_shuliang"));
+        Assert.Equal("3000", Play.Text(Screen + "ding/BJ_daojushuru/Text_shuliang"));
         session.Tap(Screen + "List/0/Btn_xiaohao");
-        Assert.Equal("你有2", Text(Screen + "List/0/Text_yongyoushuliang"));
+        Assert.Equal("你有2", Play.Text(Screen + "List/0/Text_yongyoushuliang"));
         session.Tap(Screen + "Btn_Select");
-        Assert.Equal("已出场", Text(Screen + "Btn_HaveSelelct/title"));
+        Assert.Equal("已出场", Play.Text(Screen + "Btn_HaveSelelct/title"));
         session.Tap(Screen + "ding/Btn_guanbi");
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_kaishi"));
         Assert.Equal(2004, Constant.runRolePlayerId);
 
-        session = Restart(dir);
+        session = Play.StartAtHome(dir);
         UserDataManager user = UserDataManager.GetInstance();
         Assert.Equal(2004, user.GetUser().selectHeroId);
         Assert.False(Player(2004).isLock);
@@ -105,7 +70,7 @@ public class CharacterTests
     [Fact]
     public void AnUpgradePaysItsCardsSavesItsLevelAndStopsAtTheMax()
     {
-        string dir = NewDir();
+        string dir = Play.NewDataDir("characters");
         Session session = StartAtCharacters(dir, 500, 15);
         // Browsing away and back takes off the free-by-ad offer that one random prop may show.
         session.Tap(Screen + "com_changeRole/Btn_you");
@@ -118,13 +83,13 @@ public class CharacterTests
 
         for (int level = 1; level <= 5; level++)
         {
-            Assert.Equal(level.ToString(), Text(Screen + "List/0/Btn_xiaohao/Btn_HS/Com/title"));
+            Assert.Equal(level.ToString(), Play.Text(Screen + "List/0/Btn_xiaohao/Btn_HS/Com/title"));
             session.Tap(Screen + "List/0/Btn_xiaohao");
         }
         Assert.NotNull(UIDriver.Find(Screen + "List/0/duihao"));
         Assert.Throws<InvalidOperationException>(() => UIDriver.Tap(Screen + "List/0/Btn_xiaohao"));
 
-        Restart(dir);
+        Play.StartAtHome(dir);
         Assert.Equal(5, Player(2001).doubleGoldLv);
         Assert.Equal(0, UserDataManager.GetInstance().GetCurrency(Currency.PropDouble));
     }
@@ -132,11 +97,11 @@ public class CharacterTests
     [Fact]
     public void ABuyWithoutEnoughGoldOrUnpaidLeavesTheCharacterLocked()
     {
-        Session session = StartAtCharacters(NewDir(), 500, 0);
+        Session session = StartAtCharacters(Play.NewDataDir("characters"), 500, 0);
         session.Tap(Screen + "com_changeRole/Btn_you");
         session.Tap(Screen + "com_changeRole/Btn_you");
         session.Tap(Screen + "Btn_BuyPlayer");
-        Assert.Equal("1500", Text("Tishiwenzi/com/Com_qian/title"));
+        Assert.Equal("1500", Play.Text("Tishiwenzi/com/Com_qian/title"));
         Assert.True(Player(2004).isLock);
         Assert.Equal(500, UserDataManager.GetInstance().GetCurrency(Currency.Gold));
         session.Tap("Tishiwenzi/com/Btn_guanbi");
@@ -145,10 +110,10 @@ public class CharacterTests
         session.Tap(Screen + "com_changeRole/Btn_zuo");
         session.Tap(Screen + "com_changeRole/Btn_zuo");
         session.Tap(Screen + "com_changeRole/Btn_zuo");
-        Assert.Equal("菲菲", Text(Screen + "roleName"));
+        Assert.Equal("菲菲", Play.Text(Screen + "roleName"));
         session.Tap(Screen + "Btn_BuyPlayer");
         session.Wait(1);
-        Assert.Equal("支付失败", Text("GlobalTextPopupMessage/shezhi/Text"));
+        Assert.Equal("支付失败", Play.Text("GlobalTextPopupMessage/shezhi/Text"));
         Assert.True(Player(2014).isLock);
 
         // Paid, the gift's character award unlocks her.
@@ -165,11 +130,7 @@ public class CharacterTests
     [Fact]
     public void OneTrialRunsAtATimeForTheNonIOSMinutes()
     {
-        EngineHost.Reset(NewDir());
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
+        Play.Load(Play.NewDataDir("characters"));
         Global.SetPlayerTryState(2012, 10, 20);
         Assert.InRange(Global.getPlayerDemoTimeSecondInfo(2012), 20 * 60000L - 1000, 20 * 60000L);
         Assert.True(Global.CanTryPlayer(2012));

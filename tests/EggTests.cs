@@ -1,10 +1,6 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using FairyGUI;
 using Host;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -21,14 +17,8 @@ public class EggTests
     /// </summary>
     private static Session StartAtEggs(string dir, long firecrackers, int videoEggs, bool freeAds, params Currency[] eggs)
     {
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
-        user.AddCurrency(Currency.Firecracker, firecrackers - user.GetCurrency(Currency.Firecracker), false);
+        UserDataManager user = Play.PastTutorial(dir);
+        Play.SetCurrency(Currency.Firecracker, firecrackers);
         user.GetUser().videoEggCount = videoEggs;
         user.GetUser().videoEggStamp = BXDateUtil.CurrentToday();
         user.GetBox().freeboxStamp = freeAds ? 0 : BXDateUtil.CurrentUnixMs() + 3600000;
@@ -38,15 +28,10 @@ public class EggTests
         }
         user.SoleSaveUser();
 
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        Session session = Play.Start(dir);
         // The ads' cooldowns are renewed at the start of a day, so this one is set once started.
         UserDataManager.GetInstance().GetAD((int)ADManager.ADID.free_open_egg).cdTime = freeAds ? 0 : BXDateUtil.CurrentMs() + 3600000;
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
+        Play.CloseGift(session);
         session.Tap("HomeUI/Btn_baoxianxiang");
         session.Wait(1);
         return session;
@@ -65,11 +50,6 @@ public class EggTests
             }
         }
         return true;
-    }
-
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "eggs-" + Guid.NewGuid().ToString("N"));
     }
 
     /// <summary>
@@ -95,34 +75,15 @@ public class EggTests
         return shown;
     }
 
-    private static long[] Currencies()
-    {
-        long[] counts = new long[14];
-        for (int i = 1; i < counts.Length; i++)
-        {
-            counts[i] = UserDataManager.GetInstance().GetCurrency((Currency)i);
-        }
-        return counts;
-    }
-
-    /// <summary>
-    /// Starts the program again on the same data and answers the saved currencies.
-    /// </summary>
-    private static long[] Saved(string dir)
-    {
-        new Session().Start(dir);
-        return Currencies();
-    }
-
     /// <summary>
     /// The machine shows its price, takes it, and every reward the open window shows is saved.
     /// </summary>
     [Fact]
     public void AnEggFromTheMachinePaysItsPriceAndSavesTheDrawnReward()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("eggs");
         Session session = StartAtEggs(dir, 5, 0, false);
-        long[] before = Currencies();
+        long[] before = Play.Currencies();
         Assert.Equal("2", ((GTextField)UIDriver.Find("EggUI/Btn_daojishi/Com/title")).text);
 
         session.Tap("EggUI/Btn_daojishi");
@@ -130,7 +91,7 @@ public class EggTests
 
         Assert.True(shown[(int)Currency.Diamond] > 0);
         before[(int)Currency.Firecracker] -= 2;
-        long[] saved = Saved(dir);
+        long[] saved = Play.Saved(dir);
         for (int i = 1; i < saved.Length; i++)
         {
             Assert.Equal(before[i] + shown[i], saved[i]);
@@ -144,7 +105,7 @@ public class EggTests
     [Fact]
     public void ShortOfCurrencyTakesNothingAndLeadsToTheShop()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("eggs");
         Session session = StartAtEggs(dir, 1, 0, false);
 
         session.Tap("EggUI/Btn_daojishi");
@@ -157,7 +118,7 @@ public class EggTests
         session.Tap("EggUI/Com_top/BJ_daojushuru1/Btn_goumai");
         session.Wait(1);
         Assert.NotNull(UIDriver.Find("GouMai"));
-        Assert.Equal(1, Saved(dir)[(int)Currency.Firecracker]);
+        Assert.Equal(1, Play.Saved(dir)[(int)Currency.Firecracker]);
     }
 
     /// <summary>
@@ -169,7 +130,7 @@ public class EggTests
     [Fact]
     public void QueuedEggsOpenByAdForTheCountdownPriceOrAfterIt()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("eggs");
         Session session = StartAtEggs(dir, 6, 0, true, Currency.Egg_color, Currency.Egg_golden, Currency.Egg_blue);
 
         session.Tap("EggUI/com_down_panel/Btn_mianfei");
@@ -196,7 +157,7 @@ public class EggTests
 
         session.Tap("EggUI/Com_top/Btn_guanbi");
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_baoxianxiang"));
-        Saved(dir);
+        Play.Saved(dir);
         Assert.Empty(UserDataManager.GetInstance().GetEggList());
     }
 
@@ -207,7 +168,7 @@ public class EggTests
     [Fact]
     public void EggVideosOfTheDayReplaceThePriceUntilUsed()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("eggs");
         Session session = StartAtEggs(dir, 6, 1, false, Currency.Egg_golden, Currency.Egg_blue);
 
         session.Tap("EggUI/com_down_panel/Btn_jihuo");
@@ -230,7 +191,7 @@ public class EggTests
     [Fact]
     public void TheFreeMachineEggComesBackAfterItsCooldown()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("eggs");
         Session session = StartAtEggs(dir, 5, 0, true);
 
         long start = BXDateUtil.CurrentUnixMs();

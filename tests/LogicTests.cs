@@ -1,6 +1,3 @@
-using System;
-using System.Collections;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -11,7 +8,7 @@ public class LogicTests
 {
     private static string NewDataDir()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "logic-" + Guid.NewGuid().ToString("N"));
+        string dir = Play.NewDataDir("logic");
         EngineHost.Reset(dir);
         return dir;
     }
@@ -66,7 +63,7 @@ public class LogicTests
     public void ASaveSurvivesAReload()
     {
         string dir = NewDataDir();
-        LoadProtoData();
+        Play.LoadProtoData();
         UserDataManager data = UserDataManager.GetInstance();
         Assert.Equal(TeachId.InRunning, (TeachId)data.GetTeach().teachType);
         Assert.False(data.GetPlayer(data.GetUser().selectHeroId).isLock);
@@ -83,7 +80,7 @@ public class LogicTests
         data.SoleSaveUser();
 
         EngineHost.Reset(dir);
-        LoadProtoData();
+        Play.LoadProtoData();
         data = UserDataManager.GetInstance();
         Assert.Equal(2004, data.GetUser().selectHeroId);
         Assert.False(data.GetPlayer(2004).isLock);
@@ -102,7 +99,7 @@ public class LogicTests
     public void TheDailyTaskFinishesOnce()
     {
         string dir = NewDataDir();
-        LoadProtoData();
+        Play.LoadProtoData();
         TaskManager.TaskData task = TaskManager.GetInstance().GetCurTask();
         ConditionInfoPO condition = task.conditions[0];
         int updates = 0;
@@ -119,15 +116,7 @@ public class LogicTests
         Assert.Equal(1, updates);
 
         EngineHost.Reset(dir);
-        LoadProtoData();
+        Play.LoadProtoData();
         Assert.Equal(TaskState.Finish, (TaskState)TaskManager.GetInstance().GetCurTask().stask.taskState);
-    }
-
-    private static void LoadProtoData()
-    {
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
     }
 }

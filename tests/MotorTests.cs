@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using FairyGUI;
 using Host;
 using UnityEngine;
@@ -31,31 +29,17 @@ public class MotorTests : IDisposable
     /// </summary>
     private static Session StartAtHome()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "motor-" + Guid.NewGuid().ToString("N"));
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
+        string dir = Play.NewDataDir("motor");
+        UserDataManager user = Play.PastTutorial(dir);
         foreach (int id in PropertyManager.GetInstance().GetPrototypeDic<PlayerInfoPO>().Keys)
         {
             user.GetPlayer(id).isLock = false;
         }
         user.SoleSaveUser();
 
-        Constant.isGameRelease = false;
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        Session session = Play.Start(dir);
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_kaishi"));
         return session;
-    }
-
-    private static PlayerController Runner()
-    {
-        return PlayerManager.GetInstance().GetPlayerCtrl();
     }
 
     private static SUser SavedUser()
@@ -72,18 +56,6 @@ public class MotorTests : IDisposable
         session.Tap("HomeUI/Btn_kaishi");
         session.Wait(5);
         Assert.True(GameManager.IsRun());
-    }
-
-    /// <summary>
-    /// Pause, exit, and from the result back Home.
-    /// </summary>
-    private static void EndRun(Session session)
-    {
-        session.Tap("GameUI/Btn_zanting");
-        session.Tap("GamePauseUI/tanchaung/Btn_exit");
-        session.Wait(2);
-        session.Tap("ResultUI/Btn_guanbi");
-        session.Wait(3);
     }
 
     private static FUIWindow_GamemotoVO OpenMotorbikes()
@@ -103,19 +75,19 @@ public class MotorTests : IDisposable
     {
         Session session = StartAtHome();
         Run(session);
-        Assert.False(Runner().isMotor);
+        Assert.False(Play.Runner().isMotor);
         Assert.True(UIDriver.Find("GameUI/Button_Watch").visible);
 
         session.Tap("GameUI/Button_Watch");
         session.Wait(1);
-        Assert.True(Runner().isMotor);
+        Assert.True(Play.Runner().isMotor);
         Assert.False(UIDriver.Find("GameUI/Button_Watch").visible);
         Assert.True(GameManager.IsRun());
         Assert.Equal(Motor, UserDataManager.GetInstance().GetUser().selectMotorId);
 
-        EndRun(session);
+        Play.ExitRunToHome(session);
         Run(session);
-        Assert.False(Runner().isMotor);
+        Assert.False(Play.Runner().isMotor);
         Assert.True(UIDriver.Find("GameUI/Button_Watch").visible);
         Assert.Equal(0, SavedUser().selectMotorId);
         Assert.True(UserDataManager.GetInstance().GetMotor(Motor).isLock);
@@ -138,15 +110,15 @@ public class MotorTests : IDisposable
         Run(session);
         SUser user = UserDataManager.GetInstance().GetUser();
         // The motorbike pickup at the start of the track mounts the tried motorbike.
-        Assert.Equal(1, Runner().transform.Find("Motor").childCount);
-        Assert.True(Runner().isMotor);
+        Assert.Equal(1, Play.Runner().transform.Find("Motor").childCount);
+        Assert.True(Play.Runner().isMotor);
         Assert.Equal(0, user.isMotorShiwan);
         Assert.InRange(UserDataManager.GetInstance().GetMotor(Motor).cooldownStamp - BXDateUtil.CurrentMs(), 86390000L, 86400000L);
 
-        EndRun(session);
+        Play.ExitRunToHome(session);
         Run(session);
         Assert.Equal(0, UserDataManager.GetInstance().GetUser().selectMotorId);
-        Assert.Equal(0, Runner().transform.Find("Motor").childCount);
+        Assert.Equal(0, Play.Runner().transform.Find("Motor").childCount);
     }
 
     /// <summary>
@@ -180,9 +152,9 @@ public class MotorTests : IDisposable
         Assert.Empty(PlayerGiftManager.GetInstance().GetMotors());
 
         Run(session);
-        EndRun(session);
+        Play.ExitRunToHome(session);
         Run(session);
-        Assert.Equal(1, Runner().transform.Find("Motor").childCount);
+        Assert.Equal(1, Play.Runner().transform.Find("Motor").childCount);
         Assert.Equal(Motor, SavedUser().selectMotorId);
         Assert.False(UserDataManager.GetInstance().GetMotor(Motor).isLock);
     }

@@ -1,9 +1,5 @@
-using System;
-using System.Collections;
-using System.IO;
 using FairyGUI;
 using Host;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -17,23 +13,9 @@ public class PauseTests
     /// </summary>
     private static Session StartAtHome()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "pause-" + Guid.NewGuid().ToString("N"));
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager.GetInstance().GetTeach().teachType = (int)TeachId.Finish;
-        UserDataManager.GetInstance().SoleSaveUser();
-        Constant.isGameRelease = false;
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
-        return session;
+        string dir = Play.NewDataDir("pause");
+        Play.PastTutorial(dir).SoleSaveUser();
+        return Play.StartAtHome(dir);
     }
 
     /// <summary>

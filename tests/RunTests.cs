@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.IO;
-using System.Reflection;
 using FairyGUI;
 using Host;
 using UnityEngine;
@@ -20,36 +17,16 @@ public class RunTests
     /// </summary>
     private static Session StartAtHome(long firecrackers)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
-        user.AddCurrency(Currency.Firecracker, firecrackers - user.GetCurrency(Currency.Firecracker), false);
+        string dir = Play.NewDataDir("run");
+        UserDataManager user = Play.PastTutorial(dir);
+        Play.SetCurrency(Currency.Firecracker, firecrackers);
         user.SoleSaveUser();
 
-        // The program's statics outlive a session here; a program that starts afresh has not yet
-        // ended a run, so Home keeps the user's own character and offers no gift for past runs.
-        Constant.isGameRelease = false;
-        GameManager.inGameCount = 0;
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        Session session = Play.Start(dir);
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_kaishi"));
         // The first Home of a session offers a gift; it is closed before the run.
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
+        Play.CloseGift(session);
         return session;
-    }
-
-    private static PlayerController Runner()
-    {
-        return PlayerManager.GetInstance().GetPlayerCtrl();
     }
 
     /// <summary>
@@ -70,19 +47,6 @@ public class RunTests
         throw new InvalidOperationException("no " + type + " on the track");
     }
 
-    /// <summary>
-    /// What the runner's trigger does when a pickup's collider (Colliders/box) enters it.
-    /// </summary>
-    private static void PickUp(TerrainObject pickup)
-    {
-        Collider box = pickup.transform.Find("Colliders/box").GetComponent<Collider>();
-        typeof(PlayerController).GetMethod("OnTriggerEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Runner(), new object[] { box });
-    }
-
-    private static string Text(string path)
-    {
-        return ((GTextField)UIDriver.Find(path)).text;
-    }
 
     /// <summary>
     /// Home's start button runs a level: swipes move, jump and slide the runner, the score counts
@@ -98,33 +62,33 @@ public class RunTests
         session.Tap("HomeUI/Btn_kaishi");
         session.Wait(3);
         Assert.True(GameManager.IsRun());
-        Assert.Same(PlayerEntityRun.Instance, Runner().mStateMachine.CurrentState);
+        Assert.Same(PlayerEntityRun.Instance, Play.Runner().mStateMachine.CurrentState);
         PlayerInfoPO hero = PropertyManager.GetInstance().GetPrototypeValue<PlayerInfoPO>(Constant.runRolePlayerId);
 
         Assert.Equal(1, session.Swipe("right"));
-        Assert.Equal(1f, Runner().NumberLaneNew);
-        Assert.InRange(Runner().transform.position.x, 3.5f, 4.5f);
+        Assert.Equal(1f, Play.Runner().NumberLaneNew);
+        Assert.InRange(Play.Runner().transform.position.x, 3.5f, 4.5f);
         session.Swipe("left");
         session.Swipe("left");
-        Assert.Equal(-1f, Runner().NumberLaneNew);
+        Assert.Equal(-1f, Play.Runner().NumberLaneNew);
         session.Swipe("up");
-        Assert.True(Runner().transform.position.y > 1f);
+        Assert.True(Play.Runner().transform.position.y > 1f);
         session.Wait(1);
         session.Swipe("down");
-        Assert.Same(PlayerEntityShovel.Instance, Runner().mStateMachine.CurrentState);
+        Assert.Same(PlayerEntityShovel.Instance, Play.Runner().mStateMachine.CurrentState);
 
-        long score = long.Parse(Text("GameUI/BJ_defen/Text_defen"));
+        long score = long.Parse(Play.Text("GameUI/BJ_defen/Text_defen"));
         session.Wait(2);
-        Assert.True(long.Parse(Text("GameUI/BJ_defen/Text_defen")) > score);
+        Assert.True(long.Parse(Play.Text("GameUI/BJ_defen/Text_defen")) > score);
         // The run distance is the way the runner went from z = -1, where the run starts.
-        Assert.InRange(TerrainManagerV3.CurRunDistance - Runner().transform.position.z, 0.5f, 1.5f);
+        Assert.InRange(TerrainManagerV3.CurRunDistance - Play.Runner().transform.position.z, 0.5f, 1.5f);
         // The coins the runner ran through have counted; the two picked up count on top.
         long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold) + 2;
-        PickUp(FindOnTrack(BIObjectTypeV2.Currency));
-        PickUp(FindOnTrack(BIObjectTypeV2.Currency));
+        Play.Touch(FindOnTrack(BIObjectTypeV2.Currency));
+        Play.Touch(FindOnTrack(BIObjectTypeV2.Currency));
         session.Wait(0.5f);
         Assert.Equal(coins, GameManager.GetInstance().GetGameCurrency(Currency.Gold));
-        Assert.Equal(coins.ToString(), Text("GameUI/BJ_daojushuliang/Text_shuliang"));
+        Assert.Equal(coins.ToString(), Play.Text("GameUI/BJ_daojushuliang/Text_shuliang"));
 
         session.Tap("GameUI/Btn_zanting");
         Assert.NotNull(UIDriver.Find("GamePauseUI"));
@@ -184,7 +148,7 @@ public class RunTests
         session.Wait(3);
         long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
         Assert.True(coins > 0);
-        Assert.Equal(coins.ToString(), Text("GameUI/BJ_daojushuliang/Text_shuliang"));
+        Assert.Equal(coins.ToString(), Play.Text("GameUI/BJ_daojushuliang/Text_shuliang"));
         for (int i = 0; i < 60 && GameManager.IsRun(); i++)
         {
             session.Wait(0.5f);
@@ -196,7 +160,7 @@ public class RunTests
 
     private static void HitHeadOn(Session session)
     {
-        Runner().ColBarrier(TypeCollider.front, FindOnTrack(BIObjectTypeV2.Roadblock));
+        Play.Runner().ColBarrier(TypeCollider.front, FindOnTrack(BIObjectTypeV2.Roadblock));
         Assert.True(GameManager.IsGameOver());
         session.Wait(4);
         Assert.NotNull(UIDriver.Find("HelpMeUI"));
@@ -220,12 +184,12 @@ public class RunTests
         Assert.Null(UIDriver.Find("HelpMeUI"));
         Assert.True(GameManager.IsRun());
         Assert.Equal(1, GameManager.GetInstance().ReviveGameCount);
-        Assert.Same(PlayerEntityRun.Instance, Runner().mStateMachine.CurrentState);
+        Assert.Same(PlayerEntityRun.Instance, Play.Runner().mStateMachine.CurrentState);
         Assert.Equal(5, UserDataManager.GetInstance().GetCurrency(Currency.Firecracker));
         // Only the runner counts the way run, also once the offer's model is gone.
-        float gap = TerrainManagerV3.CurRunDistance - Runner().transform.position.z;
+        float gap = TerrainManagerV3.CurRunDistance - Play.Runner().transform.position.z;
         session.Wait(2);
-        Assert.InRange(TerrainManagerV3.CurRunDistance - Runner().transform.position.z - gap, -0.1f, 0.1f);
+        Assert.InRange(TerrainManagerV3.CurRunDistance - Play.Runner().transform.position.z - gap, -0.1f, 0.1f);
     }
 
     /// <summary>

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using FairyGUI;
 using Host;
 using Xunit;
@@ -11,19 +9,6 @@ using Xunit;
 /// </summary>
 public class SettingsTests
 {
-    private static Session StartAtHome(string dir)
-    {
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(3);
-        return session;
-    }
-
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-    }
-
     private static bool Ticked(int row)
     {
         return UIDriver.Find("GameSettingUI/shezhi/list/" + row + "/duihao").visible;
@@ -32,8 +17,8 @@ public class SettingsTests
     [Fact]
     public void MusicSwitchStaysOffAfterRestartAndHelpOpensAndCloses()
     {
-        string dir = NewDataDir();
-        Session session = StartAtHome(dir);
+        string dir = Play.NewDataDir("settings");
+        Session session = Play.Start(dir, 3);
         session.Tap("HomeUI/Btn_shezhi");
         Assert.True(Ticked(0));
         session.Tap("GameSettingUI/shezhi/list/0");
@@ -47,7 +32,7 @@ public class SettingsTests
 
         // A program started afresh has its music on until the saved setting is applied.
         Constant.IsBGMOn = true;
-        session = StartAtHome(dir);
+        session = Play.Start(dir, 3);
         Assert.False(Constant.IsBGMOn);
         Assert.True(Constant.IsSoundOn);
         session.Tap("HomeUI/Btn_shezhi");
@@ -58,8 +43,8 @@ public class SettingsTests
     [Fact]
     public void GoodCodeGrantsItsRewardOnceThenReadsUsed()
     {
-        string dir = NewDataDir();
-        Session session = StartAtHome(dir);
+        string dir = Play.NewDataDir("settings");
+        Session session = Play.Start(dir, 3);
         long gold = UserDataManager.GetInstance().GetCurrency(Currency.Gold);
         session.Tap("HomeUI/Btn_shezhi");
         session.Tap("GameSettingUI/shezhi/Btn_DuiHuan");
@@ -76,14 +61,14 @@ public class SettingsTests
         session.Tap("CodeUI/DuiHuanMa/Btn_exchange");
         Assert.Contains("Text : GTextField text=\"激活码已使用!\"", session.Screen());
 
-        StartAtHome(dir);
+        Play.Start(dir, 3);
         Assert.Equal(gold + 500, UserDataManager.GetInstance().GetCurrency(Currency.Gold));
     }
 
     [Fact]
     public void RedeemReadsEveryRewardPairAndTellsAnUnknownCode()
     {
-        Session session = StartAtHome(NewDataDir());
+        Session session = Play.Start(Play.NewDataDir("settings"), 3);
         RedeemManager redeem = RedeemManager.GetInstance();
         List<string> answers = new List<string>();
         redeem.Redeem("GOLDRUSH", (result, desc) => answers.Add(result + desc));
@@ -101,7 +86,7 @@ public class SettingsTests
     [Fact]
     public void PurchaseThroughPayManagerComesBackUnpaid()
     {
-        Session session = StartAtHome(NewDataDir());
+        Session session = Play.Start(Play.NewDataDir("settings"), 3);
         int answer = -1;
         PayManager.GetInstance().Pay("PAY_ID_4", result => answer = result);
         session.Wait(0.5f);

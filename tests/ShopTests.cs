@@ -1,10 +1,6 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using FairyGUI;
 using Host;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -14,82 +10,37 @@ using Xunit;
 /// </summary>
 public class ShopTests
 {
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "shop-" + Guid.NewGuid().ToString("N"));
-    }
-
     /// <summary>
     /// A user past the tutorial, started and on Home with the first gift offer (once a process)
     /// closed.
     /// </summary>
     private static Session StartAtHome(string dir)
     {
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        UserDataManager.GetInstance().GetTeach().teachType = (int)TeachId.Finish;
-        UserDataManager.GetInstance().SoleSaveTeach();
-
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
-        return session;
-    }
-
-    private static long[] Currencies()
-    {
-        long[] counts = new long[14];
-        for (int i = 1; i < counts.Length; i++)
-        {
-            counts[i] = UserDataManager.GetInstance().GetCurrency((Currency)i);
-        }
-        return counts;
-    }
-
-    /// <summary>
-    /// Starts the program again on the same data and answers the saved currencies.
-    /// </summary>
-    private static long[] Saved(string dir)
-    {
-        new Session().Start(dir);
-        return Currencies();
-    }
-
-    private static string Text(string path)
-    {
-        return ((GTextField)UIDriver.Find(path)).text;
+        Play.PastTutorial(dir).SoleSaveTeach();
+        return Play.StartAtHome(dir);
     }
 
     [Fact]
     public void AShopPurchaseComesBackUnpaidAndGrantsNothing()
     {
-        string dir = NewDataDir();
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(3);
-        long[] before = Currencies();
+        string dir = Play.NewDataDir("shop");
+        Session session = Play.Start(dir, 3);
+        long[] before = Play.Currencies();
 
         session.Tap("HomeUI/Btn_gouwu");
-        Assert.Equal("钻石x60", Text("GouMai/List/2/Btn_shangpin/Text"));
+        Assert.Equal("钻石x60", Play.Text("GouMai/List/2/Btn_shangpin/Text"));
         UIDriver.Tap("GouMai/List/2/Btn_shangpin/Btn_shangpin");
         Assert.NotNull(UIDriver.Find("WaitUI"));
         session.Wait(0.5f);
 
         Assert.Null(UIDriver.Find("WaitUI"));
-        Assert.Equal("支付失败", Text("GlobalTextPopupMessage/shezhi/Text"));
-        Assert.Equal(before[(int)Currency.Diamond].ToString(), Text("GouMai/ding/BJ_xinhuobi/Text_shuliang"));
+        Assert.Equal("支付失败", Play.Text("GlobalTextPopupMessage/shezhi/Text"));
+        Assert.Equal(before[(int)Currency.Diamond].ToString(), Play.Text("GouMai/ding/BJ_xinhuobi/Text_shuliang"));
         session.Tap("GlobalTextPopupMessage/shezhi/Btn_queding");
         session.Tap("GouMai/ding/Btn_guanbi");
         Assert.NotNull(UIDriver.Find("HomeUI/Btn_gouwu"));
         Assert.Null(UIDriver.Find("GameExitUI"));
-        Assert.Equal(before, Saved(dir));
+        Assert.Equal(before, Play.Saved(dir));
     }
 
     /// <summary>
@@ -98,10 +49,8 @@ public class ShopTests
     [Fact]
     public void APaidShopPurchaseGrantsItsRowsAward()
     {
-        string dir = NewDataDir();
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(3);
+        string dir = Play.NewDataDir("shop");
+        Session session = Play.Start(dir, 3);
         long diamonds = UserDataManager.GetInstance().GetCurrency(Currency.Diamond);
         BXSDK.SetTestBilling(1, new List<string>());
 
@@ -109,9 +58,9 @@ public class ShopTests
         session.Tap("GouMai/List/2/Btn_shangpin/Btn_shangpin");
         session.Tap("GouMai/List/2/Btn_shangpin/Btn_shangpin");
 
-        Assert.Equal("购买成功", Text("GlobalTextPopupMessage/shezhi/Text"));
-        Assert.Equal((diamonds + 60).ToString(), Text("GouMai/ding/BJ_xinhuobi/Text_shuliang"));
-        Assert.Equal(diamonds + 60, Saved(dir)[(int)Currency.Diamond]);
+        Assert.Equal("购买成功", Play.Text("GlobalTextPopupMessage/shezhi/Text"));
+        Assert.Equal((diamonds + 60).ToString(), Play.Text("GouMai/ding/BJ_xinhuobi/Text_shuliang"));
+        Assert.Equal(diamonds + 60, Play.Saved(dir)[(int)Currency.Diamond]);
     }
 
     /// <summary>
@@ -121,16 +70,16 @@ public class ShopTests
     [Fact]
     public void TheFreeGiftGrantsItsRewardsOnce()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("shop");
         Session session = StartAtHome(dir);
-        long[] before = Currencies();
+        long[] before = Play.Currencies();
 
         session.Tap("HomeUI/libao");
-        Assert.Equal(" x 300", Text("mianfeilibaoCom/content/Com_icon1/Text_jiage"));
+        Assert.Equal(" x 300", Play.Text("mianfeilibaoCom/content/Com_icon1/Text_jiage"));
         session.Tap("mianfeilibaoCom/content/Btn_dakai");
         session.Wait(1);
         Assert.Null(UIDriver.Find("mianfeilibaoCom"));
-        Assert.Equal("x 5", Text("RewardTips/com/List_daoju/0/Text_shu"));
+        Assert.Equal("x 5", Play.Text("RewardTips/com/List_daoju/0/Text_shu"));
         session.Tap("RewardTips/com/Btn_guanbi");
         session.Tap("HomeUI/libao");
         Assert.Null(UIDriver.Find("mianfeilibaoCom"));
@@ -138,7 +87,7 @@ public class ShopTests
         before[(int)Currency.Gold] += 300;
         before[(int)Currency.Diamond] += 5;
         before[(int)Currency.Firecracker] += 2;
-        Assert.Equal(before, Saved(dir));
+        Assert.Equal(before, Play.Saved(dir));
         session.Wait(3);
         session.Tap("HomeUI/libao");
         Assert.Null(UIDriver.Find("mianfeilibaoCom"));
@@ -152,19 +101,19 @@ public class ShopTests
     [Fact]
     public void AGiftsPaidChoiceComesBackUnpaid()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("shop");
         Session session = StartAtHome(dir);
-        long[] before = Currencies();
+        long[] before = Play.Currencies();
 
         session.Tap("HomeUI/Btn_feifei");
-        Assert.Equal("立即购买", Text("haohualibao/JueSeLiBao/giftList/0/Btn_dakai/title"));
+        Assert.Equal("立即购买", Play.Text("haohualibao/JueSeLiBao/giftList/0/Btn_dakai/title"));
         session.Tap("haohualibao/JueSeLiBao/giftList/0/Btn_dakai");
 
-        Assert.Equal("支付失败", Text("GlobalTextPopupMessage/shezhi/Text"));
+        Assert.Equal("支付失败", Play.Text("GlobalTextPopupMessage/shezhi/Text"));
         session.Tap("GlobalTextPopupMessage/shezhi/Btn_queding");
         session.Tap("haohualibao/JueSeLiBao/giftList/0/Btn_guanbi");
         Assert.Null(UIDriver.Find("haohualibao"));
-        Assert.Equal(before, Saved(dir));
+        Assert.Equal(before, Play.Saved(dir));
         Assert.True(UserDataManager.GetInstance().GetPlayer(2014).isLock);
     }
 }

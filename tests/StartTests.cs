@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Host;
 using Xunit;
 
@@ -8,16 +6,11 @@ using Xunit;
 /// </summary>
 public class StartTests
 {
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
-    }
-
     [Fact]
     public void StartShowsCoverThenHome()
     {
         Session session = new Session();
-        session.Start(NewDataDir());
+        session.Start(Play.NewDataDir("start"));
         session.Wait(0.2f);
         Assert.Contains("CoverUI : UI_CoverUI", session.Screen());
 
@@ -32,16 +25,12 @@ public class StartTests
     [Fact]
     public void SavedUserDataStaysAcrossRestart()
     {
-        string dataDir = NewDataDir();
-        Session session = new Session();
-        session.Start(dataDir);
-        session.Wait(3);
+        string dataDir = Play.NewDataDir("start");
+        Session session = Play.Start(dataDir, 3);
         SingletonManagerBase<UserDataManager>.GetInstance().GetUser().highScores = 4321;
         SingletonManagerBase<UserDataManager>.GetInstance().SoleSaveUser();
 
-        session = new Session();
-        session.Start(dataDir);
-        session.Wait(3);
+        session = Play.Start(dataDir, 3);
         Assert.Contains("Text_defen : GTextField text=\"4321\"", session.Screen());
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.IO;
-using System.Reflection;
 using FairyGUI;
 using Host;
 using UnityEngine;
@@ -15,17 +12,6 @@ public class TaskTests
 {
     private const long DAY_MS = 86400000L;
 
-    private static string NewDataDir()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "task-" + Guid.NewGuid().ToString("N"));
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
-        return dir;
-    }
-
     /// <summary>
     /// A user past the tutorial whose task today is row 2 (collect 100 coins, first award of the
     /// track) at the given progress, started and waiting on Home (the gift the first Home of the
@@ -33,9 +19,8 @@ public class TaskTests
     /// </summary>
     private static Session StartAtHome(long plan)
     {
-        string dir = NewDataDir();
-        UserDataManager user = UserDataManager.GetInstance();
-        user.GetTeach().teachType = (int)TeachId.Finish;
+        string dir = Play.NewDataDir("task");
+        UserDataManager user = Play.PastTutorial(dir);
         STask task = user.GetTask();
         task.id = 2;
         task.dayStamp = BXDateUtil.CurrentToday();
@@ -43,18 +28,7 @@ public class TaskTests
         task.taskPlan.Add(plan);
         task.taskMaxPlan.Add(100);
         user.SoleSaveTask();
-
-        // The program's statics outlive a session here; a program that starts afresh has not yet
-        // ended a run, so Home keeps the user's own character.
-        Constant.isGameRelease = false;
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
-        if (UIDriver.Find("AhuGift") != null)
-        {
-            session.Tap("AhuGift/content/Btn_iosGuanbi_2");
-        }
-        return session;
+        return Play.StartAtHome(dir);
     }
 
     /// <summary>
@@ -68,8 +42,7 @@ public class TaskTests
             {
                 if (obj.InfPo.objectType == (int)BIObjectTypeV2.Currency && obj.IsShowBoxCollider)
                 {
-                    Collider box = obj.transform.Find("Colliders/box").GetComponent<Collider>();
-                    typeof(PlayerController).GetMethod("OnTriggerEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PlayerManager.GetInstance().GetPlayerCtrl(), new object[] { box });
+                    Play.Touch(obj);
                     session.Wait(0.2f);
                     return;
                 }
@@ -78,18 +51,9 @@ public class TaskTests
         throw new InvalidOperationException("no coin on the track");
     }
 
-    private static void ExitRunToHome(Session session)
-    {
-        session.Tap("GameUI/Btn_zanting");
-        session.Tap("GamePauseUI/tanchaung/Btn_exit");
-        session.Wait(2);
-        session.Tap("ResultUI/Btn_guanbi");
-        session.Wait(3);
-    }
-
     private static string TaskCount()
     {
-        return ((GTextField)UIDriver.Find("MeiRiRenWu/Renwu_1/List_Prop/0/Text_Count")).text;
+        return Play.Text("MeiRiRenWu/Renwu_1/List_Prop/0/Text_Count");
     }
 
     /// <summary>
@@ -110,7 +74,7 @@ public class TaskTests
         session.Wait(3);
         PickUpCoin(session);
         PickUpCoin(session);
-        ExitRunToHome(session);
+        Play.ExitRunToHome(session);
         // Every coin of the run counts: the two picked up and those the runner ran through.
         long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
         Assert.True(coins > 2);
@@ -143,7 +107,7 @@ public class TaskTests
         session.Wait(2);
         Assert.Equal(gold + 100, user.GetCurrency(Currency.Gold));
 
-        ExitRunToHome(session);
+        Play.ExitRunToHome(session);
         session.Tap("HomeUI/Btn_Task");
         Assert.True(UIDriver.Find("MeiRiRenWu/Renwu_1/List_Prop/0/tick").visible);
         // The day's award slot shows it claimed.
@@ -162,7 +126,8 @@ public class TaskTests
     [Fact]
     public void ANewDayDrawsANewTask()
     {
-        string dir = NewDataDir();
+        string dir = Play.NewDataDir("task");
+        Play.Load(dir);
         STask task = UserDataManager.GetInstance().GetTask();
         task.id = 2;
         task.dayCount = 2;

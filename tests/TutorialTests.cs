@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.IO;
-using System.Reflection;
 using FairyGUI;
 using Host;
 using UnityEngine;
@@ -13,11 +10,6 @@ using Xunit;
 /// </summary>
 public class TutorialTests
 {
-    private static string NewDataDir()
-    {
-        return Path.Combine(Path.GetTempPath(), "teach-" + Guid.NewGuid().ToString("N"));
-    }
-
     private static int Step()
     {
         return UserDataManager.GetInstance().GetTeach().teachType;
@@ -41,8 +33,7 @@ public class TutorialTests
             {
                 if (obj.InfPo.objectType == (int)BIObjectTypeV2.Teach && obj.InfPo.typeParam == (int)type && obj.IsShowBoxCollider)
                 {
-                    Collider box = obj.transform.Find("Colliders/box").GetComponent<Collider>();
-                    typeof(PlayerController).GetMethod("OnTriggerEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PlayerManager.GetInstance().GetPlayerCtrl(), new object[] { box });
+                    Play.Touch(obj);
                     return;
                 }
             }
@@ -67,10 +58,8 @@ public class TutorialTests
     [Fact]
     public void ANewUsersFirstRunStopsForEachSwipeAndTheFinishedStepIsSaved()
     {
-        string dir = NewDataDir();
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        string dir = Play.NewDataDir("teach");
+        Session session = Play.Start(dir);
         Assert.Equal((int)TeachId.InRunning, Step());
         session.Tap("HomeUI/Btn_kaishi");
         session.Wait(1);
@@ -96,9 +85,7 @@ public class TutorialTests
         ExitRun(session);
         Assert.Equal((int)TeachId.InHomeUpgrade, Step());
 
-        session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        session = Play.Start(dir);
         session.Tap("HomeUI/Btn_kaishi");
         session.Wait(1);
         Assert.True(Shown("GameUI/Btn_zanting"));
@@ -117,17 +104,11 @@ public class TutorialTests
     [Fact]
     public void TheStepsOnTheOtherScreensShowOnceAndAreSaved()
     {
-        string dir = NewDataDir();
-        EngineHost.Reset(dir);
-        IEnumerator load = PropertyManager.GetInstance().LoadProtoData();
-        while (load.MoveNext())
-        {
-        }
+        string dir = Play.NewDataDir("teach");
+        Play.Load(dir);
         UserDataManager.GetInstance().GetTeach().teachType = (int)TeachId.InHomeUpgrade;
         UserDataManager.GetInstance().SoleSaveTeach();
-        Session session = new Session();
-        session.Start(dir);
-        session.Wait(4);
+        Session session = Play.Start(dir);
 
         session.Tap("HomeUI/Btn_qianghua");
         session.Wait(1);
