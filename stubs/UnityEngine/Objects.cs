@@ -38,14 +38,6 @@ namespace UnityEngine
 
         public static void DestroyObject(Object obj) { Destroy(obj); }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (!IsNull(obj))
-            {
-                Scene.DestroyNow(obj);
-            }
-        }
-
         // There is one scene, which never unloads.
         public static void DontDestroyOnLoad(Object target)
         {
