@@ -93,8 +93,8 @@ public class Global
 
     /// <summary>
     /// Button events of the data (UIBtnEventPO) that no window took; the only one is the back key:
-    /// it closes the top popup, pauses a run, or, on a screen with none to go back to, asks whether
-    /// to quit.
+    /// it closes the top popup, pauses a run (not the teaching run, which has no pause button), or, on
+    /// a screen with none to go back to, asks whether to quit.
     /// </summary>
     public static void CallCustomEvent(UIBtnEventPO po)
     {
@@ -105,6 +105,10 @@ public class Global
         }
         else if (GameManager.IsRun())
         {
+            if (SingletonManagerBase<TeachManager>.GetInstance().IsTeachGame())
+            {
+                return;
+            }
             popups.ShowPopup(FUIWindowId.GamePauseUI);
             GameManager.GameToPause();
         }

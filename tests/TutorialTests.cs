@@ -97,6 +97,25 @@ public class TutorialTests
     }
 
     /// <summary>
+    /// The back key at a teaching point, like the hidden pause button, leaves the run held there.
+    /// </summary>
+    [Fact]
+    public void TheBackKeyDoesNotPauseATeachingRun()
+    {
+        Session session = Play.Start(Play.NewDataDir("teach"));
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(1);
+        Reach(GameTeachType.Up);
+        session.Wait(1);
+        float distance = TerrainManagerV3.CurRunDistance;
+        session.Key("back");
+        Assert.Null(UIDriver.Find("GamePauseUI"));
+        session.Wait(1);
+        Assert.Equal(distance, TerrainManagerV3.CurRunDistance);
+        Assert.True(Shown("GameUI/Com_shang"));
+    }
+
+    /// <summary>
     /// After the teaching run, the screens lead on once each, every step saved: the building
     /// upgrade's teaching button, a second run whose result gives a colour egg, then on the egg
     /// machine activating, the free open and the machine's free egg; Home then ends the tutorial.
