@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A gold coin. The coins share one material, which is handed to GameManager to be tinted while
-/// double gold runs. While the magnet runs, a coin up to magnetDistance ahead of the runner flies to
+/// A gold coin, worth 2 when picked up (hidden) while double gold runs, else 1. The coins share one
+/// material, which is handed to GameManager to be tinted while double gold runs. While the magnet runs, a coin up to magnetDistance ahead of the runner flies to
 /// the runner's head, where the runner's trigger picks it up.
 /// </summary>
 public class TerrainGoldObject : TerrainObject
@@ -36,6 +36,12 @@ public class TerrainGoldObject : TerrainObject
     {
         base.InitData();
         _isMove = false;
+    }
+
+    public override void Hide()
+    {
+        CurNumber = GameManager.IsDoubleGold() ? 2 : 1;
+        base.Hide();
     }
 
     protected override void OnUpdate()

@@ -158,6 +158,36 @@ public class RunTests
         Assert.NotNull(UIDriver.Find("HelpMeUI"));
     }
 
+    /// <summary>
+    /// The same run in the free lane, once with double gold from its button: two coins picked up
+    /// in its 8 s count twice, the lane's coins after it once.
+    /// </summary>
+    [Fact]
+    public void DoubleGoldCountsTheCoinsPickedUpWhileItRunsTwice()
+    {
+        long[,] gained = new long[2, 2];
+        for (int run = 0; run < 2; run++)
+        {
+            Session session = StartAtHome(5);
+            session.Tap("HomeUI/Btn_kaishi");
+            session.Wait(3);
+            session.Tap(run == 0 ? "GameUI/BJ_defen" : "GameUI/Btn_prop_Double");
+            Assert.Equal(run == 1, GameManager.IsDoubleGold());
+            session.Swipe("left");
+            long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
+            Play.Touch(FindOnTrack(BIObjectTypeV2.Currency));
+            Play.Touch(FindOnTrack(BIObjectTypeV2.Currency));
+            session.Wait(3);
+            gained[run, 0] = GameManager.GetInstance().GetGameCurrency(Currency.Gold) - coins;
+            session.Wait(5);
+            Assert.False(GameManager.IsDoubleGold());
+            coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
+            session.Wait(3);
+            gained[run, 1] = GameManager.GetInstance().GetGameCurrency(Currency.Gold) - coins;
+        }
+        Assert.Equal(new long[,] { { 2, 7 }, { 4, 7 } }, gained);
+    }
+
     private static void HitHeadOn(Session session)
     {
         Play.Runner().ColBarrier(TypeCollider.front, FindOnTrack(BIObjectTypeV2.Roadblock));
