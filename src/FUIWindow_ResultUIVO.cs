@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-
 public class FUIWindow_ResultUIVO : FUIWindowBase
 {
     /// <summary>

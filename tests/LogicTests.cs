@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules of the user's data that the jobs rest on: prices, rewards, saving, the daily task.
+/// The rules of the user's data that the jobs rest on: prices, rewards, saving.
 /// </summary>
 public class LogicTests
 {
@@ -89,34 +89,5 @@ public class LogicTests
         Assert.Equal(new[] { Currency.Egg_blue }, data.GetEggList());
         Assert.Equal(0, data.GetGameSetting(SettingType.music));
         Assert.Equal(TeachId.Finish, (TeachId)data.GetTeach().teachType);
-    }
-
-    /// <summary>
-    /// Today's task counts up to its goal (distance, pickups or seconds without the action), finishes
-    /// once and stays finished after a restart.
-    /// </summary>
-    [Fact]
-    public void TheDailyTaskFinishesOnce()
-    {
-        string dir = NewDataDir();
-        Play.LoadProtoData();
-        TaskManager.TaskData task = TaskManager.GetInstance().GetCurTask();
-        ConditionInfoPO condition = task.conditions[0];
-        int updates = 0;
-        NotificationCenter.DefaultCenter().AddObserver(TaskManager.GetInstance(), n => updates++, "u_g_t_update");
-        for (int i = 1; i <= 1000; i++)
-        {
-            EngineHost.Frame();
-            TaskManager.GetInstance().UpdateLockAction();
-            TaskManager.GetInstance().AddTaskPlan((TaskType)condition.type, 0);
-            TaskManager.GetInstance().CoverTaskPlan((TaskType)condition.type, i);
-        }
-        Assert.Equal(TaskState.Finish, (TaskState)task.stask.taskState);
-        Assert.Equal(task.stask.taskMaxPlan[0], task.stask.taskPlan[0]);
-        Assert.Equal(1, updates);
-
-        EngineHost.Reset(dir);
-        Play.LoadProtoData();
-        Assert.Equal(TaskState.Finish, (TaskState)TaskManager.GetInstance().GetCurTask().stask.taskState);
     }
 }

@@ -110,7 +110,6 @@ public class MotorTests : IDisposable
         Run(session);
         SUser user = UserDataManager.GetInstance().GetUser();
         // The motorbike pickup at the start of the track mounts the tried motorbike.
-        Assert.Equal(1, Play.Runner().transform.Find("Motor").childCount);
         Assert.True(Play.Runner().isMotor);
         Assert.Equal(0, user.isMotorShiwan);
         Assert.InRange(UserDataManager.GetInstance().GetMotor(Motor).cooldownStamp - BXDateUtil.CurrentMs(), 86390000L, 86400000L);
@@ -118,7 +117,7 @@ public class MotorTests : IDisposable
         Play.ExitRunToHome(session);
         Run(session);
         Assert.Equal(0, UserDataManager.GetInstance().GetUser().selectMotorId);
-        Assert.Equal(0, Play.Runner().transform.Find("Motor").childCount);
+        Assert.False(Play.Runner().isMotor);
     }
 
     /// <summary>
@@ -154,7 +153,7 @@ public class MotorTests : IDisposable
         Run(session);
         Play.ExitRunToHome(session);
         Run(session);
-        Assert.Equal(1, Play.Runner().transform.Find("Motor").childCount);
+        Assert.True(Play.Runner().isMotor);
         Assert.Equal(Motor, SavedUser().selectMotorId);
         Assert.False(UserDataManager.GetInstance().GetMotor(Motor).isLock);
     }

@@ -61,13 +61,14 @@ public static class Play
     /// <summary>
     /// The program started on dir and given that many seconds to reach Home. The program's statics
     /// outlive a session here; a program that starts afresh has not yet ended a run, so Home keeps
-    /// the user's own character (an earlier run would have it put a gift character on show) and
-    /// offers no gift for past runs.
+    /// the user's own character (an earlier run would have it put a gift character on show),
+    /// offers no gift for past runs, and has its rewarded ads ready.
     /// </summary>
     public static Session Start(string dir, float seconds = 4)
     {
         Constant.isGameRelease = false;
         GameManager.inGameCount = 0;
+        TeldanexAdManagr.customNotAd = false;
         Session session = new Session();
         session.Start(dir);
         session.Wait(seconds);

@@ -204,7 +204,6 @@ public class RunTests
     public void AnAdRevivesTheRunner()
     {
         Session session = StartAtHome(5);
-        TeldanexAdManagr.customNotAd = false;
         session.Tap("HomeUI/Btn_kaishi");
         session.Wait(3);
         HitHeadOn(session);

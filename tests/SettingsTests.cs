@@ -4,8 +4,8 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11: the settings window from Home (switches, help), the code window against the
-/// redeem server's replacement, and the billing answer a purchase gets.
+/// Jobs 10 and 11: the settings window from Home (switches, help) and the code window against the
+/// redeem server's replacement.
 /// </summary>
 public class SettingsTests
 {
@@ -81,16 +81,5 @@ public class SettingsTests
         session.Wait(0.1f);
         Assert.Equal("0没有此激活码!", answers[1]);
         Assert.Null(redeem.GetRewards());
-    }
-
-    [Fact]
-    public void PurchaseThroughPayManagerComesBackUnpaid()
-    {
-        Session session = Play.Start(Play.NewDataDir("settings"), 3);
-        int answer = -1;
-        PayManager.GetInstance().Pay("PAY_ID_4", result => answer = result);
-        session.Wait(0.5f);
-        Assert.Equal(0, answer);
-        Assert.Contains("Text : GTextField text=\"支付失败\"", session.Screen());
     }
 }

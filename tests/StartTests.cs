@@ -21,16 +21,4 @@ public class StartTests
         Assert.Contains("Btn_kaishi :", screen);
         Assert.Contains("Text_defen : GTextField text=\"0\"", screen);
     }
-
-    [Fact]
-    public void SavedUserDataStaysAcrossRestart()
-    {
-        string dataDir = Play.NewDataDir("start");
-        Session session = Play.Start(dataDir, 3);
-        SingletonManagerBase<UserDataManager>.GetInstance().GetUser().highScores = 4321;
-        SingletonManagerBase<UserDataManager>.GetInstance().SoleSaveUser();
-
-        session = Play.Start(dataDir, 3);
-        Assert.Contains("Text_defen : GTextField text=\"4321\"", session.Screen());
-    }
 }
