@@ -1,6 +1,6 @@
 // Not a stand-in of its own: reads settings.json (stubs/settings.json, copied beside the program),
-// the channel and game config, online parameters and address redirects of the stand-ins, and the
-// other JSON files that ship beside the program.
+// the platform, the channel and game config, online parameters and address redirects of the
+// stand-ins, and the other JSON files that ship beside the program.
 using System;
 using System.IO;
 using System.Text.Json;

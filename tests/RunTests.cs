@@ -195,7 +195,7 @@ public class RunTests
     /// <summary>
     /// Without a rewarded ad the offer asks for the revive price; too little currency opens the
     /// shop and holds the countdown, which runs out once the shop is closed and leads on to the
-    /// result.
+    /// offer of a hero to try; turned down, the result.
     /// </summary>
     [Fact]
     public void TooLittleCurrencyHoldsTheOfferUntilItRunsOutToTheResult()
@@ -216,6 +216,9 @@ public class RunTests
         session.Tap("juesekubao/Com_haohualibao/Btn_guanbi");
         session.Wait(6);
         Assert.Null(UIDriver.Find("HelpMeUI"));
+        session.Tap("Mianfeituijian/mianfeituijian/Btn_guanbi");
+        session.Wait(2);
+        Assert.Null(UIDriver.Find("Mianfeituijian"));
         Assert.NotNull(UIDriver.Find("ResultUI"));
     }
 }

@@ -95,13 +95,17 @@ public class ShopTests
     }
 
     /// <summary>
-    /// A character gift's paid choice goes through the same unpaid purchase: nothing granted, the
-    /// character stays locked, the offer stays until closed.
+    /// Once the day's try of its character is spent, a character gift's paid choice goes through
+    /// the same unpaid purchase: nothing granted, the character stays locked, the offer stays
+    /// until closed.
     /// </summary>
     [Fact]
     public void AGiftsPaidChoiceComesBackUnpaid()
     {
         string dir = Play.NewDataDir("shop");
+        UserDataManager user = Play.PastTutorial(dir);
+        user.GetPlayer(2014).tryStemp = BXDateUtil.CurrentUnixMs() + 3600000;
+        user.SoleSavePlayer();
         Session session = StartAtHome(dir);
         long[] before = Play.Currencies();
 

@@ -64,8 +64,6 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        WindowsPlayer,
-        LinuxPlayer,
         IPhonePlayer,
         Android
     }
@@ -80,7 +78,8 @@ namespace UnityEngine
     public static class Application
     {
         public static string persistentDataPath { get; internal set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
-        public static RuntimePlatform platform { get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : RuntimePlatform.LinuxPlayer; } }
+        // The phone the game is made for, from settings.json ("platform": Android or IPhonePlayer).
+        public static RuntimePlatform platform { get; } = Enum.Parse<RuntimePlatform>(StubSettings.Read<string>("platform"));
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static int targetFrameRate { get; set; } = -1;
 
