@@ -125,19 +125,28 @@ public class CharacterTests
     }
 
     /// <summary>
-    /// The try button is wired on phones only; the trial rules it and the Home start rest on.
+    /// A locked hero offers a try: the ad plays, the hero is selected and its trial counts down
+    /// (Android's 3 minutes), another hero can't be tried meanwhile, and the next run takes it.
     /// </summary>
     [Fact]
-    public void OneTrialRunsAtATimeForTheNonIOSMinutes()
+    public void ATryByAdSelectsTheLockedHeroForItsMinutesAndItRuns()
     {
-        Play.Load(Play.NewDataDir("characters"));
-        Global.SetPlayerTryState(2012, 10, 20);
-        Assert.InRange(Global.getPlayerDemoTimeSecondInfo(2012), 20 * 60000L - 1000, 20 * 60000L);
-        Assert.True(Global.CanTryPlayer(2012));
-        Assert.False(Global.CanTryPlayer(2013));
+        Session session = StartAtCharacters(Play.NewDataDir("characters"), 500, 0);
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        Assert.Equal("恐龙", Play.Text(Screen + "roleName"));
+        session.Tap(Screen + "btnTry");
+        Assert.True(UIDriver.Find(Screen + "btnTried").visible);
+        Assert.False(UIDriver.Find(Screen + "btnTry").visible);
+        Assert.Equal("00:02:59", Play.Text(Screen + "btnTried/cooldown"));
+        Assert.Equal(2012, UserDataManager.GetInstance().GetUser().selectHeroId);
+        Assert.Equal(0, Player(2012).tryCount);
+        session.Tap(Screen + "com_changeRole/Btn_you");
+        Assert.Throws<InvalidOperationException>(() => UIDriver.Tap(Screen + "btnTry"));
 
-        Player(2012).tryTime = BXDateUtil.CurrentUnixMs() - 1;
-        Assert.Equal(0, Global.getPlayerDemoTimeSecondInfo(2012));
-        Assert.True(Global.CanTryPlayer(2013));
+        session.Tap(Screen + "ding/Btn_guanbi");
+        session.Tap("HomeUI/Btn_kaishi");
+        Assert.Equal(2012, PlayerManager.GetInstance().GetPlayerCtrl().CurPlayerInf.id);
     }
 }
