@@ -221,4 +221,30 @@ public class RunTests
         Assert.Null(UIDriver.Find("Mianfeituijian"));
         Assert.NotNull(UIDriver.Find("ResultUI"));
     }
+
+    /// <summary>
+    /// A run given up without a revive offers a locked hero to try; the ad plays, the hero's trial
+    /// starts, the result shows and Home then has the hero selected.
+    /// </summary>
+    [Fact]
+    public void ARunEndedWithoutAReviveOffersAHeroToTry()
+    {
+        Session session = StartAtHome(5);
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(3);
+        HitHeadOn(session);
+
+        session.Tap("HelpMeUI/com/Btn_close");
+        session.Tap("Mianfeituijian/mianfeituijian/Btn_dakai");
+        session.Wait(2);
+        Assert.Null(UIDriver.Find("Mianfeituijian"));
+        Assert.NotNull(UIDriver.Find("ResultUI"));
+        int hero = Constant.Select_TryHeroId;
+        Assert.True(UserDataManager.GetInstance().GetPlayer(hero).isLock);
+        Assert.True(Global.getPlayerDemoTimeSecondInfo(hero) > 0);
+
+        session.Tap("ResultUI/Btn_guanbi");
+        session.Wait(3);
+        Assert.Equal(hero, UserDataManager.GetInstance().GetUser().selectHeroId);
+    }
 }
