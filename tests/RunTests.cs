@@ -224,7 +224,7 @@ public class RunTests
     /// <summary>
     /// Without a rewarded ad the offer asks for the revive price; too little currency opens the
     /// shop and holds the countdown, which runs out once the shop is closed and leads on to the
-    /// result.
+    /// offer of a hero to try; turned down, the result.
     /// </summary>
     [Fact]
     public void TooLittleCurrencyHoldsTheOfferUntilItRunsOutToTheResult()
@@ -245,6 +245,35 @@ public class RunTests
         session.Tap("juesekubao/Com_haohualibao/Btn_guanbi");
         session.Wait(6);
         Assert.Null(UIDriver.Find("HelpMeUI"));
+        session.Tap("Mianfeituijian/mianfeituijian/Btn_guanbi");
+        session.Wait(2);
+        Assert.Null(UIDriver.Find("Mianfeituijian"));
         Assert.NotNull(UIDriver.Find("ResultUI"));
+    }
+
+    /// <summary>
+    /// A run given up without a revive offers a locked hero to try; the ad plays, the hero's trial
+    /// starts, the result shows and Home then has the hero selected.
+    /// </summary>
+    [Fact]
+    public void ARunEndedWithoutAReviveOffersAHeroToTry()
+    {
+        Session session = StartAtHome(5);
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(3);
+        HitHeadOn(session);
+
+        session.Tap("HelpMeUI/com/Btn_close");
+        session.Tap("Mianfeituijian/mianfeituijian/Btn_dakai");
+        session.Wait(2);
+        Assert.Null(UIDriver.Find("Mianfeituijian"));
+        Assert.NotNull(UIDriver.Find("ResultUI"));
+        int hero = Constant.Select_TryHeroId;
+        Assert.True(UserDataManager.GetInstance().GetPlayer(hero).isLock);
+        Assert.True(Global.getPlayerDemoTimeSecondInfo(hero) > 0);
+
+        session.Tap("ResultUI/Btn_guanbi");
+        session.Wait(3);
+        Assert.Equal(hero, UserDataManager.GetInstance().GetUser().selectHeroId);
     }
 }
