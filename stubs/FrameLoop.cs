@@ -1,5 +1,6 @@
-// Not a stand-in of its own: a hidden object whose Update runs the stand-ins' work on the engine's
-// frame loop (tween steps, and the callbacks of HTTP requests, billing and ads). Frames run faster
+// Not a stand-in of its own: runs the stand-ins' work on the engine's frame loop: the callbacks of
+// HTTP requests, billing and ads at the start of a frame, before the scripts' Start and Update, as
+// the phone's messages come; and a hidden object whose Update steps the tweens. Frames run faster
 // than the clock here, so a frame first waits for the work on other threads sent before it (an
 // HTTP request): its answer comes on the next frame.
 using System;
@@ -14,7 +15,7 @@ internal class FrameLoop : MonoBehaviour
     private static readonly ConcurrentQueue<Action> Queue = new ConcurrentQueue<Action>();
     private static readonly List<Task> Pending = new List<Task>();
 
-    /// <summary>Runs once a frame, after the queued callbacks.</summary>
+    /// <summary>Runs once a frame, in the Update pass.</summary>
     internal static event Action Tick;
 
     static FrameLoop()
@@ -55,7 +56,8 @@ internal class FrameLoop : MonoBehaviour
         }
     }
 
-    private void Update()
+    /// <summary>The callbacks queued before this frame, at its start.</summary>
+    internal static void RunQueued()
     {
         Task.WaitAll(Pending.ToArray());
         Pending.Clear();
@@ -63,8 +65,20 @@ internal class FrameLoop : MonoBehaviour
         Action action;
         for (int n = Queue.Count; n > 0 && Queue.TryDequeue(out action); n--)
         {
-            action();
+            // As a script's message: an exception is logged and the frame goes on.
+            try
+            {
+                action();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
+    }
+
+    private void Update()
+    {
         if (Tick != null)
         {
             Tick();

@@ -110,6 +110,7 @@ namespace UnityEngine
         {
             Time.Advance();
             Input.Advance();
+            FrameLoop.RunQueued();
             Starts();
             float dt = Time.deltaTime;
             fixedTime += dt;
