@@ -11,30 +11,55 @@ using Xunit;
 public class EggTests
 {
     /// <summary>
-    /// A user past the tutorial with the given super cards, queued eggs and egg videos left,
-    /// started and on the egg screen. With free ads the machine is ready and the free-open ad can
-    /// play; else the machine was used and that ad played an hour ago (so the paid buttons show).
+    /// A user past the tutorial with the given super cards and egg videos left, started and on the
+    /// egg screen, from Home or, when the eggs are won, from the result of a run that won them.
+    /// With free ads the machine is ready and the free-open ad can play; else the machine was used
+    /// and that ad played an hour ago (so the paid buttons show).
     /// </summary>
-    private static Session StartAtEggs(string dir, long firecrackers, int videoEggs, bool freeAds, params Currency[] eggs)
+    private static Session StartAtEggs(string dir, long firecrackers, int videoEggs, bool freeAds, bool winEggs = false)
     {
         UserDataManager user = Play.PastTutorial(dir);
         Play.SetCurrency(Currency.Firecracker, firecrackers);
         user.GetUser().videoEggCount = videoEggs;
         user.GetUser().videoEggStamp = BXDateUtil.CurrentToday();
         user.GetBox().freeboxStamp = freeAds ? 0 : BXDateUtil.CurrentUnixMs() + 3600000;
-        foreach (Currency egg in eggs)
-        {
-            user.AddBoxCurrency(egg);
-        }
         user.SoleSaveUser();
 
         Session session = Play.Start(dir);
         // The ads' cooldowns are renewed at the start of a day, so this one is set once started.
         UserDataManager.GetInstance().GetAD((int)ADManager.ADID.free_open_egg).cdTime = freeAds ? 0 : BXDateUtil.CurrentMs() + 3600000;
         Play.CloseGift(session);
-        session.Tap("HomeUI/Btn_baoxianxiang");
+        if (winEggs)
+        {
+            WinEggsInARun(session);
+        }
+        else
+        {
+            session.Tap("HomeUI/Btn_baoxianxiang");
+        }
         session.Wait(1);
         return session;
+    }
+
+    /// <summary>
+    /// A run whose runner moves at once to the right lane, where the track's colour egg and
+    /// treasure box lie: each is queued as it is picked up and the run shows it (+1 and its icon);
+    /// then pause, exit, and the result's egg machine button.
+    /// </summary>
+    private static void WinEggsInARun(Session session)
+    {
+        session.Tap("HomeUI/Btn_kaishi");
+        session.Wait(1);
+        session.Swipe("right");
+        session.Wait(2);
+        Assert.Equal(new List<Currency> { Currency.Egg_color, Currency.TreasureBox }, UserDataManager.GetInstance().GetEggList());
+        Assert.Equal("+1", Play.Text("GameUI/AddCurrencyPropEvent/com/text_number"));
+        Assert.Equal(UIPackage.GetItemURL("global", "icon_caidan"), ((GLoader)UIDriver.Find("GameUI/AddCurrencyPropEvent/com/load_iconl")).icon);
+        session.Tap("GameUI/Btn_zanting");
+        session.Tap("GamePauseUI/tanchaung/Btn_exit");
+        session.Wait(2);
+        session.Tap("ResultUI/Btn_baoxianxiang");
+        session.Wait(2);
     }
 
     /// <summary>
@@ -122,34 +147,25 @@ public class EggTests
     }
 
     /// <summary>
-    /// Queued eggs, first in first out: the first opens by the free-open ad; activating the next
-    /// starts its 30 minute countdown, and paying during it takes the price shown (one super card
-    /// per started 6 minutes left, plus one); the last opens free once its countdown has run out.
-    /// Close goes back Home.
+    /// The eggs a run won wait on the machine, first in first out: the colour egg opens by the
+    /// free-open ad; activating the treasure box starts its 30 minute countdown, and once that has
+    /// run out it opens free. Close goes back Home.
     /// </summary>
     [Fact]
-    public void QueuedEggsOpenByAdForTheCountdownPriceOrAfterIt()
+    public void QueuedEggsOpenByAdOrAfterTheirCountdown()
     {
         string dir = Play.NewDataDir("eggs");
-        Session session = StartAtEggs(dir, 6, 0, true, Currency.Egg_color, Currency.Egg_golden, Currency.Egg_blue);
+        Session session = StartAtEggs(dir, 6, 0, true, true);
 
         session.Tap("EggUI/com_down_panel/Btn_mianfei");
         RevealAll(session);
-        Assert.Equal(new List<Currency> { Currency.Egg_golden, Currency.Egg_blue }, UserDataManager.GetInstance().GetEggList());
+        Assert.Equal(new List<Currency> { Currency.TreasureBox }, UserDataManager.GetInstance().GetEggList());
 
         session.Tap("EggUI/com_down_panel/Btn_jihuo");
-        // A second into the countdown (at its very start the price still counts the full 30 minutes).
         session.Wait(1);
-        Assert.Equal("5", ((GTextField)UIDriver.Find("EggUI/com_down_panel/Btn_shoufei/Btn_HS/Com/title")).text);
-        long cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
-        session.Tap("EggUI/com_down_panel/Btn_shoufei");
-        Assert.Equal(cards - 5, UserDataManager.GetInstance().GetCurrency(Currency.Firecracker));
-        RevealAll(session);
-        Assert.Equal(new List<Currency> { Currency.Egg_blue }, UserDataManager.GetInstance().GetEggList());
-
-        session.Tap("EggUI/com_down_panel/Btn_jihuo");
+        Assert.Contains("倒计时: 00:29:5", Play.Text("EggUI/com_down_panel/Text_normalTime"));
         session.Wait(30 * 60);
-        cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
+        long cards = UserDataManager.GetInstance().GetCurrency(Currency.Firecracker);
         session.Tap("EggUI/com_down_panel/Btn_dakaianniu");
         long[] shown = RevealAll(session);
         Assert.Empty(UserDataManager.GetInstance().GetEggList());
@@ -163,24 +179,39 @@ public class EggTests
 
     /// <summary>
     /// While egg videos are left for the day the locked egg offers a video instead of the price;
-    /// watching one opens the egg and uses up a video, and with none left the price shows.
+    /// watching one opens the egg won in a run and uses up a video. With none left the next egg's
+    /// countdown shows the price, and paying takes the price shown (one super card per started 6
+    /// minutes left, plus one). What both open windows showed is saved.
     /// </summary>
     [Fact]
     public void EggVideosOfTheDayReplaceThePriceUntilUsed()
     {
         string dir = Play.NewDataDir("eggs");
-        Session session = StartAtEggs(dir, 6, 1, false, Currency.Egg_golden, Currency.Egg_blue);
+        Session session = StartAtEggs(dir, 6, 1, false, true);
+        long[] before = Play.Currencies();
 
         session.Tap("EggUI/com_down_panel/Btn_jihuo");
         Assert.False(Shown("EggUI/com_down_panel/Btn_shoufei"));
         session.Tap("EggUI/com_down_panel/Btn_video");
-        RevealAll(session);
+        long[] shown = RevealAll(session);
         Assert.Equal(0, UserDataManager.GetInstance().GetUser().videoEggCount);
-        Assert.Single(UserDataManager.GetInstance().GetEggList());
+        Assert.Equal(new List<Currency> { Currency.TreasureBox }, UserDataManager.GetInstance().GetEggList());
 
         session.Tap("EggUI/com_down_panel/Btn_jihuo");
         Assert.True(Shown("EggUI/com_down_panel/Btn_shoufei"));
         Assert.False(Shown("EggUI/com_down_panel/Btn_video"));
+        // A second into the countdown (at its very start the price still counts the full 30 minutes).
+        session.Wait(1);
+        Assert.Equal("5", ((GTextField)UIDriver.Find("EggUI/com_down_panel/Btn_shoufei/Btn_HS/Com/title")).text);
+        session.Tap("EggUI/com_down_panel/Btn_shoufei");
+        long[] paid = RevealAll(session);
+        before[(int)Currency.Firecracker] -= 5;
+        long[] saved = Play.Saved(dir);
+        for (int i = 1; i < saved.Length; i++)
+        {
+            Assert.Equal(before[i] + shown[i] + paid[i], saved[i]);
+        }
+        Assert.Empty(UserDataManager.GetInstance().GetEggList());
     }
 
     /// <summary>
