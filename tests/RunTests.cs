@@ -171,7 +171,15 @@ public class RunTests
             Session session = StartAtHome(5);
             session.Tap("HomeUI/Btn_kaishi");
             session.Wait(3);
-            session.Tap(run == 0 ? "GameUI/BJ_defen" : "GameUI/Btn_prop_Double");
+            // Both runs let the same half second pass, the tap's.
+            if (run == 1)
+            {
+                session.Tap("GameUI/Btn_prop_Double");
+            }
+            else
+            {
+                session.Wait(0.5f);
+            }
             Assert.Equal(run == 1, GameManager.IsDoubleGold());
             session.Swipe("left");
             long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
