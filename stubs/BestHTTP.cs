@@ -58,7 +58,7 @@ namespace BestHTTP
                 {
                     Exception = e;
                 }
-                FrameLoop.FromThread(() => _callback(this, response));
+                FrameLoop.Later(() => _callback(this, response));
             }));
             return this;
         }

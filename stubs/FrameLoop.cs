@@ -28,15 +28,8 @@ internal class FrameLoop : MonoBehaviour
         };
     }
 
-    /// <summary>Runs the action on a later frame. Call on the engine's thread.</summary>
+    /// <summary>Runs the action at the start of a later frame; from any thread.</summary>
     internal static void Later(Action action)
-    {
-        Ensure();
-        Queue.Enqueue(action);
-    }
-
-    /// <summary>Runs the action on a later frame, from any thread (after Ensure on the engine's).</summary>
-    internal static void FromThread(Action action)
     {
         Queue.Enqueue(action);
     }
@@ -44,10 +37,10 @@ internal class FrameLoop : MonoBehaviour
     /// <summary>The next frame waits for the task. Call on the engine's thread.</summary>
     internal static void Track(Task task)
     {
-        Ensure();
         Pending.Add(task);
     }
 
+    /// <summary>The hidden object whose Update steps the tweens (Tick).</summary>
     internal static void Ensure()
     {
         if (_instance == null)
