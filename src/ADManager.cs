@@ -284,12 +284,12 @@ public class ADManager : SingletonManagerBase<ADManager>
         Debug.Log("返回主界面:" + ap.isOpen);
 
         swtichValue = BXSDK.GetOLIntParameter(AD_CLOSE_HAOHUA_SWITCH);
-        ap = GetADProperty(ADID.any_go_home);
+        ap = GetADProperty(ADID.close_haohua_gift);
         ap.isOpen = (swtichValue == 1);
         Debug.Log("关闭豪华大礼包:" + ap.isOpen);
 
         swtichValue = BXSDK.GetOLIntParameter(AD_OPEN_EGG_SWITCH);
-        ap = GetADProperty(ADID.any_go_home);
+        ap = GetADProperty(ADID.free_open_egg);
         ap.isOpen = (swtichValue == 1);
         Debug.Log("免费开扭蛋:" + ap.isOpen);
 
