@@ -29,6 +29,7 @@ public class CameraController : MonoBehaviour
 	private static bool isInTunnel;
     private bool isInTunnelSetMovex;
     private Vector3 distanceBetweenCAndP;
+    private Coroutine offsetZCoroutine;
 
 	public Vector3 originHomePoint = Vector3.zero;
 	public Vector3 originHomeAnglePoint = Vector3.zero;
@@ -317,10 +318,12 @@ public class CameraController : MonoBehaviour
         var speed1 = (Mathf.Abs(z) / t1);
         var speed2 = (Mathf.Abs(z) / t2);
 
-        // This also stops a pending StartCameraFollowPlayer, which would leave isBeginStart false
-        // and the Animator enabled.
-        StopAllCoroutines();
-        StartCoroutine(OffsetZRoutine(target, speed1, speed2));
+        // Only a running z offset routine is stopped; StartCameraFollowPlayer keeps running.
+        if (offsetZCoroutine != null)
+        {
+            StopCoroutine(offsetZCoroutine);
+        }
+        offsetZCoroutine = StartCoroutine(OffsetZRoutine(target, speed1, speed2));
     }
 
     IEnumerator OffsetZRoutine(float target, float speed1, float speed2)
@@ -336,7 +339,7 @@ public class CameraController : MonoBehaviour
             if (distanceBetweenOriginAndTarget < 0.1f)
             {
                 originPoint.z = target;
-                StartCoroutine(ResetOffsetZRoutine(speed2));
+                offsetZCoroutine = StartCoroutine(ResetOffsetZRoutine(speed2));
                 yield break;
             }
         }
