@@ -155,8 +155,8 @@ public class FUIPopupManager : SingletonManagerBase<FUIPopupManager>
     }
 
     /// <summary>
-    /// Searches from the top down. The index i is captured for removal after the animation, so the
-    /// stack must not change while that animation plays, or a different entry gets removed.
+    /// Searches from the top down. The entry is looked up again when the animation ends, so the
+    /// stack may change while that animation plays.
     /// </summary>
     public void ClosePopup(FUIWindowBase window, bool now = false)
     {
@@ -167,15 +167,20 @@ public class FUIPopupManager : SingletonManagerBase<FUIPopupManager>
                 FUIWindowBase item = _popupStack[i];
                 if (item == window)
                 {
-                    OutPopAction(item, () => { DisposePopupWindow(i, item); }, now);
+                    OutPopAction(item, () => { DisposePopupWindow(item); }, now);
                     break;
                 }
             }
         }
     }
 
-    private void DisposePopupWindow(int stackIndex, FUIWindowBase window)
+    private void DisposePopupWindow(FUIWindowBase window)
     {
+        int stackIndex = _popupStack.IndexOf(window);
+        if (stackIndex < 0)
+        {
+            return;
+        }
         _popupStack.RemoveAt(stackIndex);
         window.DisposeWindow();
         SyncSortingOrder();
