@@ -337,7 +337,7 @@ public class FUIWindowBase : MonoBehaviour
         {
             GObject btnObj = GetFocusObject(_ctrlData.curContainerName, _ctrlData.GetCutBtnName(_ctrlData.curContainerName));
             SingletonManagerBase<FUIEventManager>.GetInstance().ForceEvent(
-                  btnName, btnObj);
+                  _ctrlData.GetContainerByName(_ctrlData.curContainerName).GetBtnByName(btnName).eventName, btnObj);
             EventFinishDel(_ctrlData.curContainerName, btnName);
         }
         else
