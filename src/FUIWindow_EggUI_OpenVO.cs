@@ -212,8 +212,8 @@ public class FUIWindow_EggUI_OpenVO : FUIWindowBase
 	private void AddRandomItem(int awardId, List<int> list, List<float> listp)
 	{
 		UnityEngine.Debug.Log("AddRandom=>awardId:" + awardId);
-		// Stops at three entries; the loop only logs them.
-		if (AwardIdList.Count >= 3)
+		// Stops at three entries, or when every type the list can roll is already held; the loop only logs them.
+		if (AwardIdList.Count >= 3 || AllTypesHeld(list, listp))
 		{
 			for (int i = 0; i < AwardIdList.Count; i++)
 			{
@@ -232,10 +232,26 @@ public class FUIWindow_EggUI_OpenVO : FUIWindowBase
 			{
 				AwardIdList.Add(inf);
 			}
-			// Recurses until three distinct types are collected; with fewer distinct types in the
-			// list this never ends.
+			// Recurses until three distinct types are collected or no new type can be rolled.
 			AddRandomItem(RandomItem(list, listp), list, listp);
 		}
+	}
+
+	private bool AllTypesHeld(List<int> list, List<float> listp)
+	{
+		for (int i = 0; i < list.Count; i++)
+		{
+			if (i < listp.Count && listp[i] <= 0f)
+			{
+				continue;
+			}
+			AwardInfoPO inf = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<AwardInfoPO>(list[i]);
+			if (inf != null && !AwardIdList.Exists((AwardInfoPO o) => o.value1 == inf.value1))
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 
 	/// <summary>
