@@ -515,6 +515,8 @@ public class FUIWindow_GameUIVO : FUIWindowBase
 
     private float _lastDistance;
 
+    private float _scoreRemainder;
+
     private const int HIGH_SCORE_UI_DISTANCE = 1000;
     private float lastHigth;
     private bool isHigthOut;
@@ -547,7 +549,9 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         // Only the distance gained since the last change, times the current multiplier, is added
         // to CurGameScore. This means a change of multiplier mid-run affects only later distance,
         // not the part already run.
-        var addScore = (long)(scoreMultiple * Mathf.Abs(_lastDistance - TerrainManagerV3.CurRunDistance));
+        float rawAddScore = scoreMultiple * Mathf.Abs(_lastDistance - TerrainManagerV3.CurRunDistance) + _scoreRemainder;
+        var addScore = (long)rawAddScore;
+        _scoreRemainder = rawAddScore - addScore;
         _lastDistance = TerrainManagerV3.CurRunDistance;
         _tempScore = score;
         SingletonManagerBase<TaskManager>.GetInstance().CoverTaskPlan(TaskType.traveled, distance);
@@ -754,9 +758,9 @@ public class FUIWindow_GameUIVO : FUIWindowBase
     private void AddCurrencyPropEvent(Notification notif)
     {
         AddCurrencyPropEventData data = (AddCurrencyPropEventData)notif.Object;
-        // Dequeue throws if more pop-ups are waiting than the three made in CreatepPropUIPool.
-        // They only go back to the pool in OnUpdate after they finish.
-        var ui = propUIPool.Dequeue();
+        // A new pop-up is made when the pool is empty; pop-ups only go back to the pool in
+        // OnUpdate after they finish.
+        var ui = propUIPool.Count > 0 ? propUIPool.Dequeue() : UI_AddCurrencyPropEvent.CreateInstance();
         ui.Init(data);
         _fui.AddChild(ui);
         propEvent.Add(ui);
@@ -803,6 +807,7 @@ public class FUIWindow_GameUIVO : FUIWindowBase
     private void InitData()
     {
         _lastDistance = 0f;
+        _scoreRemainder = 0f;
         _tempScore = -1;
         _isPushInputEvent = false;
         _startSwipePos = Vector2.zero;
@@ -877,8 +882,9 @@ public class FUIWindow_GameUIVO : FUIWindowBase
     {
         TaskManager.TaskData data = SingletonManagerBase<TaskManager>.GetInstance().GetCurTask();
         _fui.m_List_TaskInfo.RemoveChildren(0, -1, true);
+        _taskIcons.Clear();
         // taskPlan and taskMaxPlan are indexed in step with conditions, so all three must be the
-        // same length. _taskIcons is only added to here, and later code reaches icons by condition
+        // same length. _taskIcons is rebuilt here, and later code reaches icons by condition
         // index.
         for (int i = 0; i < data.conditions.Count; i++)
         {
