@@ -371,7 +371,7 @@ public class FUIWindow_GamemotoVO : FUIWindowBase
 			yield return null;
 		}
 		libao.m_tick.visible = false;
-		libao.m_tryButton.visible = false;
+		libao.m_tryButton.visible = true;
 		libao.t_ONE.Play();
 		SUser user = SingletonManagerBase<UserDataManager>.GetInstance().GetUser();
 		SMotor mo = SingletonManagerBase<UserDataManager>.GetInstance().GetMotor(user.selectMotorId);
