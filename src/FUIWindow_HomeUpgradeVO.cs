@@ -702,13 +702,13 @@ public class FUIWindow_HomeUpgradeVO : FUIWindowBase
 			} else {
 				if (Global.isLiuHai () || Global.isQuanMian ()) {
 					this._fui.t_XBuildEnd.Play (delegate {
-						// The typeId entryCount + 1 only matters on the effect path of
+						// The typeId entryCount (the last entry) only matters on the effect path of
 						// SetCurLevelProgressCom, where it must point to an existing entry.
-						SetCurLevelProgressCom (true, entryCount + 1, 4);
+						SetCurLevelProgressCom (true, entryCount, 4);
 					});
 				} else {
 					this._fui.t_BudingEnd.Play (delegate {
-						SetCurLevelProgressCom (true, entryCount + 1, 4);
+						SetCurLevelProgressCom (true, entryCount, 4);
 					});
 				}
 			}
