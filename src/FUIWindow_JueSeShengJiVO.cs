@@ -269,6 +269,7 @@ public class FUIWindow_JueSeShengJiVO : FUIWindowBase
                 // the Try button shows only while tries remain today.
                 if (Global.IsAndroidPlatform())
                 {
+                    CheckResetTryCount(playerId);
                     if (sPlayer.tryCount > 0)
                     {
                         _fui.m_heroHaveGroup.visible = false;
@@ -1617,7 +1618,7 @@ public class FUIWindow_JueSeShengJiVO : FUIWindowBase
     {
         int playerId = SelectIndexToPlayerId(lastSelectIndex);
 
-
+        CheckResetTryCount(playerId);
         SPlayer sPlayer = SingletonManagerBase<UserDataManager>.GetInstance().GetPlayer(playerId);
         if (sPlayer.tryCount > 0)
         {
@@ -1630,8 +1631,8 @@ public class FUIWindow_JueSeShengJiVO : FUIWindowBase
 
                     SetPlayerTryState(playerId);
                     Global.SetPlayerTryState(playerId, 3, 3);
-                    // As on iOS, a try is spent only after a finished video; this path never calls
-                    // CheckResetTryCount, so tryCount here is not refilled by the 24-hour reset.
+                    // As on iOS, a try is spent only after a finished video; CheckResetTryCount
+                    // has already applied the 24-hour reset before tryCount was read.
                     sPlayer.tryCount--;
                     SingletonManagerBase<UserDataManager>.GetInstance().SoleSavePlayer();
                     Global.trialherosumovie1();
