@@ -528,9 +528,18 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
 
         if (isVideo)
         {
-            // CreatePlay has already credited the run gold once, so only GoldMul - 1 extra copies
-            // are added here to reach GoldMul times in total.
-            SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser(Constant.GoldMul - 1);
+            // CreatePlay has already credited the run gold once with the hero and pet multiplier,
+            // so only GoldMul - 1 extra multiplied copies are added here to reach GoldMul times in total.
+            float coinMul = 1;
+            if (IsCoinMulHero())
+            {
+                coinMul += 1;
+            }
+            if (HasPet())
+            {
+                coinMul += 0.2f;
+            }
+            SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser((Constant.GoldMul - 1) * coinMul);
             SingletonManagerBase<UserDataManager>.GetInstance().SaveGameResult();
             GotoHome(null);
 
