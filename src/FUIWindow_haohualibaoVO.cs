@@ -214,7 +214,8 @@ public class FUIWindow_haohualibaoVO : FUIWindowBase
             // The entry matching playerId is moved to the front, so it fills the first list child;
             // the others keep their order. Only the copy is reordered, so the caller's list stays
             // unchanged.
-            copyList.Insert(0, po);
+            if (po != null)
+                copyList.Insert(0, po);
 
         }
 
@@ -303,7 +304,8 @@ public class FUIWindow_haohualibaoVO : FUIWindowBase
                     break;
                 }
             }
-            list.Insert(0, po);
+            if (po != null)
+                list.Insert(0, po);
         }
 
 
