@@ -97,13 +97,14 @@ public class FootBall : MonoBehaviour
         }
         else
         {
-            if (_action != null)
-            {
-                _action();
-            }
+            Action done = _action;
             // The callback is cleared so it runs at most once per StartMove.
             _action = null;
             _guard = true;
+            if (done != null)
+            {
+                done();
+            }
         }
     }
 }
