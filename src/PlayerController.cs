@@ -568,8 +568,13 @@ public class PlayerController : DynamicBaseGameEntity
         
 
         // Assumes every barrier collider sits two levels below its TerrainObject root. A collider
-        // with fewer parents throws here.
-        goTemp = hit.collider.transform.parent.parent;
+        // with fewer parents is skipped here.
+        Transform parentT = hit.collider.transform.parent;
+        if (parentT == null || parentT.parent == null)
+        {
+            return;
+        }
+        goTemp = parentT.parent;
         TerrainObject element = goTemp.GetComponent<TerrainObject>();
         if (element != null && element.InfPo != null)
         {
