@@ -7,6 +7,7 @@ public class PlayerDistanceMeshAlpha : DynamicScriptBase
     MeshRenderer[] showMeshRenderers;
 	const string SHADER_TINT_COLOR = "_Color";
 	Color color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+	MaterialPropertyBlock propertyBlock;
 
     protected override void BindingCompent(DllManager dllManager)
     {
@@ -28,9 +29,10 @@ public class PlayerDistanceMeshAlpha : DynamicScriptBase
 			for (int i = 0; i < showMeshRenderers.Length; i++) {
 				MeshRenderer m = showMeshRenderers [i];
 				color.a = 1f;
-				// sharedMaterial is changed, so every renderer using the material gets the same
-				// alpha.
-				m.sharedMaterial.SetColor (SHADER_TINT_COLOR, color);
+				if (propertyBlock == null) propertyBlock = new MaterialPropertyBlock ();
+				m.GetPropertyBlock (propertyBlock);
+				propertyBlock.SetColor (SHADER_TINT_COLOR, color);
+				m.SetPropertyBlock (propertyBlock);
 			}
 		}
     }
@@ -47,7 +49,10 @@ public class PlayerDistanceMeshAlpha : DynamicScriptBase
 			for (int i = 0; i < showMeshRenderers.Length; i++) {
 				MeshRenderer m = showMeshRenderers [i];
 				color.a = alpha;
-				m.sharedMaterial.SetColor (SHADER_TINT_COLOR, color);
+				if (propertyBlock == null) propertyBlock = new MaterialPropertyBlock ();
+				m.GetPropertyBlock (propertyBlock);
+				propertyBlock.SetColor (SHADER_TINT_COLOR, color);
+				m.SetPropertyBlock (propertyBlock);
 			}
 		}
     }

@@ -97,11 +97,21 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { colors[name] = value; }
     }
 
+    // Values a renderer lays over its material's.
+    public class MaterialPropertyBlock
+    {
+        internal readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+
+        public void SetColor(string name, Color value) { colors[name] = value; }
+    }
+
     // Starts with a material of its own; copies share it. material gives this renderer its own copy.
     public class Renderer : Component
     {
         [NonSerialized]
         Material own;
+        [NonSerialized]
+        readonly MaterialPropertyBlock block = new MaterialPropertyBlock();
 
         public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; } = new Material();
@@ -117,6 +127,18 @@ namespace UnityEngine
                 return own;
             }
             set { own = sharedMaterial = value; }
+        }
+
+        public void GetPropertyBlock(MaterialPropertyBlock properties) { CopyColors(block, properties); }
+        public void SetPropertyBlock(MaterialPropertyBlock properties) { CopyColors(properties, block); }
+
+        static void CopyColors(MaterialPropertyBlock from, MaterialPropertyBlock to)
+        {
+            to.colors.Clear();
+            foreach (KeyValuePair<string, Color> c in from.colors)
+            {
+                to.colors[c.Key] = c.Value;
+            }
         }
     }
 
