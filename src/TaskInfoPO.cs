@@ -44,12 +44,12 @@ using ProtoBuf;
         }
 
         /// <summary>
-        /// A long key never matches these int keys, so this overload always returns null.
+        /// Looks the id up as an int key, and returns null for an absent id.
         /// </summary>
         public T GetPrototypeValue<T>(long id)   where T : class
         {
             System.Collections.IDictionary dic = GetPrototypeDic<T>();
-            return dic[id] as T;
+            return (id >= int.MinValue && id <= int.MaxValue) ? dic[(int)id] as T : null;
         }
 
     }
