@@ -52,12 +52,13 @@ using ProtoBuf;
         }
 
         /// <summary>
-        /// A long key never matches these int keys, so this overload always returns null.
+        /// The long id is looked up as an int key; an id outside the int range returns null.
         /// </summary>
         public T GetPrototypeValue<T>(long id)   where T : class
         {
             System.Collections.IDictionary dic = GetPrototypeDic<T>();
-            return dic[id] as T;
+            if (id < int.MinValue || id > int.MaxValue) return null;
+            return dic[(int)id] as T;
         }
 
     }
