@@ -218,6 +218,7 @@ namespace game
         public override void Dispose()
         {
             NotificationCenter.DefaultCenter().RemoveObserver(this);
+            UnloadIfNeeded();
             base.Dispose();
         }
     }
