@@ -164,6 +164,7 @@ namespace game
         public override void Dispose()
         {
             NotificationCenter.DefaultCenter().RemoveObserver(this);
+            UnloadIfNeeded();
             base.Dispose();
         }
     }
