@@ -45,13 +45,13 @@ using ProtoBuf;
         }
 
         /// <summary>
-        /// The key is a boxed long, which never equals an int key, so this overload always yields
-        /// null for these int-keyed tables.
+        /// Looks up by the int key; returns null for an absent id or one outside the int range.
         /// </summary>
         public T GetPrototypeValue<T>(long id)   where T : class
         {
             System.Collections.IDictionary dic = GetPrototypeDic<T>();
-            return dic[id] as T;
+            if (id < int.MinValue || id > int.MaxValue) return null;
+            return dic[(int)id] as T;
         }
 
     }

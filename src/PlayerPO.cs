@@ -44,12 +44,13 @@ using ProtoBuf;
         }
 
         /// <summary>
-        /// A long key never matches these int keys, so this overload always returns null.
+        /// Looks up by the int key; returns null for an absent id or one outside the int range.
         /// </summary>
         public T GetPrototypeValue<T>(long id)   where T : class
         {
             System.Collections.IDictionary dic = GetPrototypeDic<T>();
-            return dic[id] as T;
+            if (id < int.MinValue || id > int.MaxValue) return null;
+            return dic[(int)id] as T;
         }
 
     }
