@@ -112,12 +112,12 @@ public class BuildingTests
 
     /// <summary>
     /// Too little gold on home 1: the paid finish-all is offered, and the billing stand-in leaves
-    /// it unpaid.
+    /// it unpaid; paid, it builds every level and the screen closes again.
     /// </summary>
     [Fact]
     public void HomeOneWithTooLittleGoldOffersThePaidFinishAll()
     {
-        Session session = StartAtHome(Play.NewDataDir("building"), 10, new[] { 1 });
+        Session session = StartAtHome(Play.NewDataDir("building"), 10, new[] { 1 }, true);
         session.Tap("HomeUI/Btn_qianghua");
         int typeId = WithoutAdOffer(2);
         session.Tap(Slot(typeId, 0) + "Btn_buidl");
@@ -126,6 +126,14 @@ public class BuildingTests
         Assert.Contains("text=\"支付失败\"", session.Screen());
         Assert.Equal("10", Gold());
         Assert.Equal(0, UserDataManager.GetInstance().GetHomeEntryLevel(UserDataManager.GetInstance().GetHome(1), typeId));
+
+        BXSDK.SetTestBilling(1, new System.Collections.Generic.List<string>());
+        session.Tap(Slot(typeId, 0) + "Btn_buidl");
+        session.Tap("Jianzhushengji/Btn_shengji2");
+        session.Wait(40);
+        Assert.Equal(100.0, Global.GetHomeProgress(1), 3);
+        session.Tap("HomeUpgrade/ding/Btn_guanbi");
+        Assert.Contains("HomeUI : UI_HomeUI", session.Screen());
     }
 
     /// <summary>

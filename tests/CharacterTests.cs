@@ -126,7 +126,8 @@ public class CharacterTests
 
     /// <summary>
     /// A locked hero offers a try: the ad plays, the hero is selected and its trial counts down
-    /// (Android's 3 minutes), another hero can't be tried meanwhile, and the next run takes it.
+    /// (Android's 3 minutes), another hero can't be tried meanwhile, its tries come back a day
+    /// later, and the next run takes it.
     /// </summary>
     [Fact]
     public void ATryByAdSelectsTheLockedHeroForItsMinutesAndItRuns()
@@ -145,8 +146,29 @@ public class CharacterTests
         session.Tap(Screen + "com_changeRole/Btn_you");
         Assert.Throws<InvalidOperationException>(() => UIDriver.Tap(Screen + "btnTry"));
 
+        // A day later the tries are counted anew.
+        Player(2012).tryTime = 0;
+        Player(2012).tryStemp = 0;
+        session.Tap(Screen + "com_changeRole/Btn_zuo");
+        session.Tap(Screen + "btnTry");
+        Assert.Equal(8, Player(2012).tryCount);
+        Assert.True(UIDriver.Find(Screen + "btnTried").visible);
+
         session.Tap(Screen + "ding/Btn_guanbi");
         session.Tap("HomeUI/Btn_kaishi");
         Assert.Equal(2012, PlayerManager.GetInstance().GetPlayerCtrl().CurPlayerInf.id);
+
+        // The hero doubles the run's coins, also each copy that the result's gold video adds.
+        long gold = UserDataManager.GetInstance().GetCurrency(Currency.Gold);
+        session.Wait(3);
+        session.Tap("GameUI/Btn_zanting");
+        session.Tap("GamePauseUI/tanchaung/Btn_exit");
+        session.Wait(2);
+        long coins = GameManager.GetInstance().GetGameCurrency(Currency.Gold);
+        Assert.True(coins > 0);
+        float goldMul = Constant.GoldMul;
+        session.Tap("ResultUI/Btn_video");
+        session.Wait(3);
+        Assert.Equal(gold + (long)(coins * 2f) + (long)(coins * (goldMul - 1) * 2f), UserDataManager.GetInstance().GetCurrency(Currency.Gold));
     }
 }

@@ -80,6 +80,9 @@ public class RunTests
         long score = long.Parse(Play.Text("GameUI/BJ_defen/Text_defen"));
         session.Wait(2);
         Assert.True(long.Parse(Play.Text("GameUI/BJ_defen/Text_defen")) > score);
+        // The score counts the multiplier times the way run, to the point.
+        float runScore = UserDataManager.GetInstance().GetUser().scoreMultiple * GameManager.GetScoreMultiple() * TerrainManagerV3.CurRunDistance;
+        Assert.InRange(GameManager.GetInstance().CurGameScore, runScore - 2, runScore);
         // The run distance is the way the runner went from z = -1, where the run starts.
         Assert.InRange(TerrainManagerV3.CurRunDistance - Play.Runner().transform.position.z, 0.5f, 1.5f);
         // The coins the runner ran through have counted; the two picked up count on top.
