@@ -366,6 +366,12 @@ public class FUIWindow_AhuGiftVO : FUIWindowBase
 		}
 	}
 
+	public override void DisposeWindow()
+	{
+		UnloadIfNeeded();
+		base.DisposeWindow();
+	}
+
 	/// <summary>
 	/// The hero animation starts half a second after the pet's show animation; the attribute panels
 	/// appear four seconds after that.

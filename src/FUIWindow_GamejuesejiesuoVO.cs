@@ -69,6 +69,12 @@ public class FUIWindow_GamejuesejiesuoVO : FUIWindowBase
         }
     }
 
+    public override void DisposeWindow()
+    {
+        UnloadIfNeeded();
+        base.DisposeWindow();
+    }
+
     public static FUIWindowBase CreateWindow()
 	{
 		UIPackage.AddPackage("UI/game");

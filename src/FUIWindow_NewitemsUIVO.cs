@@ -91,6 +91,11 @@ public class FUIWindow_NewitemsUIVO : FUIWindowBase {
 	}
 
 
+	public override void DisposeWindow() {
+		UnloadIfNeeded();
+		base.DisposeWindow();
+	}
+
 	public static FUIWindowBase CreateWindow() {//1.加载包名
 		UIPackage.AddPackage("UI/game");
 		UI_NewitemsUI fui = UI_NewitemsUI.CreateInstance();

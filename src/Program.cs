@@ -98,6 +98,12 @@ public class FUIWindow_HelpMeUIVO : FUIWindowBase
         }
     }
     
+    public override void DisposeWindow()
+    {
+        UnloadIfNeeded();
+        base.DisposeWindow();
+    }
+
 	public override void ReStart()
 	{
         isPause = false;
