@@ -3,7 +3,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 7, the home buildings: Home Btn_qianghua opens HomeUpgrade, a building is upgraded with
+/// The home buildings: Home Btn_qianghua opens HomeUpgrade, a building is upgraded with
 /// currency or by ad, and the next home unlocks once the current one is done; Home Btn_zuoyou
 /// switches homes.
 /// </summary>

@@ -4,7 +4,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 6, the characters: Home's hero (zhu) opens JueSeShengJi; browse, buy, upgrade a prop with its
+/// The characters: Home's hero (zhu) opens JueSeShengJi; browse, buy, upgrade a prop with its
 /// cards, select, and back to Home. Character 2004 is bought with 2000 gold; the props' upgrade
 /// cards are currencies 4 to 7, costing 1 to 5 cards a level up to level 5.
 /// </summary>

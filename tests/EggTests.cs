@@ -4,7 +4,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 5, the egg machine, driven from the start through the host: Home Btn_baoxianxiang opens
+/// The egg machine, driven from the start through the host: Home Btn_baoxianxiang opens
 /// EggUI; the machine and the queued eggs open for currency, by ad or after their cooldown, and
 /// EggUI_Open shows each drawn reward as it is granted and saved.
 /// </summary>

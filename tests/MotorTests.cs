@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 12, the motorbike (2201, bought as PAY_ID_12). Home's motorbike button is switched off by
+/// The motorbike (2201, bought as PAY_ID_12). Home's motorbike button is switched off by
 /// the Home screen (set hidden after its rule), so a player reaches a motorbike through the run's
 /// Button_Watch: an ad puts the runner on it for that run. The motorbike window (Gamemoto) is
 /// opened here the way Home's button handler opens it.

@@ -3,7 +3,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 14: the back key and losing focus pause a run and ask; the back key on Home asks whether to
+/// The back key and losing focus pause a run and ask; the back key on Home asks whether to
 /// quit, and on the result, which has no screen to go back to, opens the exit popup.
 /// </summary>
 public class PauseTests

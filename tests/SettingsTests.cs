@@ -4,7 +4,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11: the settings window from Home (switches, help) and the code window against the
+/// The settings window from Home (switches, help) and the code window against the
 /// redeem server's replacement.
 /// </summary>
 public class SettingsTests

@@ -4,7 +4,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 8, shop and gifts, driven from the start through the host: Home Btn_gouwu opens the shop
+/// Shop and gifts, driven from the start through the host: Home Btn_gouwu opens the shop
 /// (PayTheMall) listing the pay rows; a purchase goes to the billing stand-in, which answers unpaid
 /// unless the test says otherwise; the gift popups offer their contents for pay, free or by ad.
 /// </summary>

@@ -2,7 +2,7 @@ using Host;
 using Xunit;
 
 /// <summary>
-/// Job 1, the start: Inlet loads the data and the views, Cover shows while loading, then Home.
+/// The start: Inlet loads the data and the views, Cover shows while loading, then Home.
 /// </summary>
 public class StartTests
 {

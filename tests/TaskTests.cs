@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 9, the daily task: Home's task button shows today's task and its progress, a run's pickups
+/// The daily task: Home's task button shows today's task and its progress, a run's pickups
 /// move it, a finished task pays the award of its day once, and a new day brings a new task.
 /// </summary>
 public class TaskTests

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 13, the tutorial, driven from the start through the host. The runner meets the teaching
+/// The tutorial, driven from the start through the host. The runner meets the teaching
 /// points in its way; the test reaches each at a set moment by the call its trigger makes.
 /// </summary>
 public class TutorialTests
