@@ -249,9 +249,9 @@ public class CameraController : MonoBehaviour
     public void UpdateFollowV2()
     {
         UpdateTargetTunnel();
-		float num = isInTunnel ? 1f : moveLRWidthScale;
+		float xScale = isInTunnel ? 1f : moveLRWidthScale;
 
-		targetPos.x = playerController.transform.position.x * num;
+		targetPos.x = playerController.transform.position.x * xScale;
 		targetPos.z = playerController.transform.position.z;
 
 		float x1 = 0f;
@@ -366,8 +366,8 @@ public class CameraController : MonoBehaviour
     /// </summary>
     public void UpdateFollow()
 	{
-		float num = isInTunnel ? 1f : moveLRWidthScale;
-		targetPos.x = playerController.transform.position.x * num;
+		float xScale = isInTunnel ? 1f : moveLRWidthScale;
+		targetPos.x = playerController.transform.position.x * xScale;
 		targetPos.z = playerController.transform.position.z;
 		if (playerController.IsCameraTargetY()) {
 			targetPos.y = playerController.transform.position.y;
@@ -378,28 +378,28 @@ public class CameraController : MonoBehaviour
 		Vector3 position = originPoint + targetPos;//远离中心，需要重设
 		Vector3 curPosition = transform.position;///旧位置
 
-		float num1 = 0f;
+		float x = 0f;
 		if (isInTunnelSetMovex) 
 		{
-			num1 = position.x;
+			x = position.x;
 		} 
 		else 
 		{
-			num1 = Mathf.SmoothDamp (curPosition.x, position.x, ref velocityX, moveXTime);
+			x = Mathf.SmoothDamp (curPosition.x, position.x, ref velocityX, moveXTime);
 		}
-		float num2 = 0f;
-		float num3 = Mathf.SmoothDamp (curPosition.z, position.z, ref velocityZ, moveZTime);
+		float y = 0f;
+		float z = Mathf.SmoothDamp (curPosition.z, position.z, ref velocityZ, moveZTime);
         
         if (playerController.IsFly ())
         {
-			num2 = Mathf.Lerp (curPosition.y, position.y, moveYTime);
-			transform.position = new Vector3 (num1, num2, num3)
+			y = Mathf.Lerp (curPosition.y, position.y, moveYTime);
+			transform.position = new Vector3 (x, y, z)
 				+ CameraShakeController.Instance.UpdateShakeController ();
 		}
         else 
 		{
-			num2 = Mathf.SmoothDamp (curPosition.y, position.y, ref velocityY, moveYTime);
-			transform.position = new Vector3 (num1, num2, num3)
+			y = Mathf.SmoothDamp (curPosition.y, position.y, ref velocityY, moveYTime);
+			transform.position = new Vector3 (x, y, z)
 				+ CameraShakeController.Instance.UpdateShakeController ();
 		}
     }
@@ -416,11 +416,9 @@ public class CameraController : MonoBehaviour
 		
 		Vector3 position = originPoint + targetPos;//远离中心，需要重设
 
-		float num1 = Mathf.SmoothDamp(curPosition.x, position.x, ref velocityX, moveXTime);//左右只移动x轴
-		float num2 = position.y;
-		float num3 = position.z;
+		float x = Mathf.SmoothDamp(curPosition.x, position.x, ref velocityX, moveXTime);//左右只移动x轴
 		
-		transform.position = new Vector3 (num1, num2, num3)
+		transform.position = new Vector3 (x, position.y, position.z)
 			+ CameraShakeController.Instance.UpdateShakeController();
 	}
 }

@@ -49,10 +49,6 @@ public class EffectPoolManager : SingletonManagerBase<EffectPoolManager>
 	{
 		EffectInfoPO po;
 		Transform obj = Spawn ((int)id, pos, out po);
-		if (obj == null) {
-			int num = 0;
-			++num;
-		}
 		EffectBase eff = obj.GetComponent<EffectBase> ();
 		eff.Inf = po;
 		return eff;

@@ -120,12 +120,12 @@ public class FUIWindow_AhuGiftVO : FUIWindowBase
 	{
 		Global.ChangeInterface(FUIInterfaceId.Game);
 		int defHomeId = SingletonManagerBase<UserDataManager>.GetInstance().DefHomeId;
-		HomeInfoPO prototypeValue = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<HomeInfoPO>(defHomeId);
+		HomeInfoPO homeInfo = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<HomeInfoPO>(defHomeId);
 		// The sky notification is skipped when DefHomeId has no HomeInfoPO, but the game still
 		// starts on that home.
-		if (prototypeValue != null)
+		if (homeInfo != null)
 		{
-			NotificationCenter.DefaultCenter().PostNotification("change_sky_level", prototypeValue.skyBackgoundId);
+			NotificationCenter.DefaultCenter().PostNotification("change_sky_level", homeInfo.skyBackgoundId);
 		}
 		GameManager.MenuToGame(defHomeId);
 	}
@@ -314,8 +314,8 @@ public class FUIWindow_AhuGiftVO : FUIWindowBase
 	public void Load(int roleId)
 	{
 		UnloadIfNeeded();
-		PlayerInfoPO prototypeValue = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<PlayerInfoPO>(roleId);
-		hero = SingletonManagerBase<ResPrefabManager>.GetInstance().GetPrefab(prototypeValue.resId);
+		PlayerInfoPO playerInfo = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<PlayerInfoPO>(roleId);
+		hero = SingletonManagerBase<ResPrefabManager>.GetInstance().GetPrefab(playerInfo.resId);
 		// The models are scaled by 200 and turned 180 degrees so they face the camera at UI scale,
 		// placed 500 units in front.
 		hero.obj.transform.localScale = new Vector3(200f, 200f, 200f);
@@ -403,7 +403,7 @@ public class FUIWindow_AhuGiftVO : FUIWindowBase
 	{
 		List<PlayerGiftInfoPO> giftWithPet = SingletonManagerBase<PlayerGiftManager>.GetInstance().GetGiftWithPet();
 		PlayerGiftInfoPO gift = giftWithPet[0];
-		PayInfoPO prototypeValue = SingletonManagerBase<PayManager>.GetInstance().GetPayInfo(gift.payId);
+		PayInfoPO payInfo = SingletonManagerBase<PayManager>.GetInstance().GetPayInfo(gift.payId);
 		string pid = gift.payId;
 		int playerId = gift.playerId;
 		// Only result 1 (success) grants items and closes the popup; 0 and 2 leave the popup open
@@ -413,10 +413,10 @@ public class FUIWindow_AhuGiftVO : FUIWindowBase
 			switch (result)
 			{
 			case 1:
-				Gain(pid, prototypeValue.awardIds, playerId);
+				Gain(pid, payInfo.awardIds, playerId);
 				SingletonManagerBase<FUIPopupManager>.GetInstance().ClosePopup(this);
 				FUIWindow_RewardTipsVO fUIWindow_RewardTipsVO = SingletonManagerBase<FUIPopupManager>.GetInstance().ShowPopup(FUIWindowId.RewardTips) as FUIWindow_RewardTipsVO;
-				fUIWindow_RewardTipsVO.Initialize(prototypeValue.awardIds, "获得[color=#FF0000]" + gift.desc1 + gift.desc2 + "[/color]和以下物品：[color=#FF0000]宠物阿虎", null);
+				fUIWindow_RewardTipsVO.Initialize(payInfo.awardIds, "获得[color=#FF0000]" + gift.desc1 + gift.desc2 + "[/color]和以下物品：[color=#FF0000]宠物阿虎", null);
 				// SuccessHandler runs when the reward tips popup closes, not at the moment of
 				// payment.
 				fUIWindow_RewardTipsVO.CloseHandler = SuccessHandler;

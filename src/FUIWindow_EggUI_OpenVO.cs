@@ -156,8 +156,8 @@ public class FUIWindow_EggUI_OpenVO : FUIWindowBase
 		{
 			_fui.m_xiaotanchuang.m_com_icon.m_icon.icon = UIPackage.GetItemURL(upgradeIconName[0], upgradeIconName[1]);
 		}
-		CurrencyInfoPO prototypeValue = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<CurrencyInfoPO>(value);
-		_fui.m_xiaotanchuang.m_icon_tubiao.icon = UIPackage.GetItemURL(prototypeValue.btnIconName[0], prototypeValue.btnIconName[1]);
+		CurrencyInfoPO currencyInfo = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<CurrencyInfoPO>(value);
+		_fui.m_xiaotanchuang.m_icon_tubiao.icon = UIPackage.GetItemURL(currencyInfo.btnIconName[0], currencyInfo.btnIconName[1]);
 		_fui.m_xiaotanchuang.m_Text_shuliang.text = awardInfoPO.value2.ToString();
 		// Currency values 4 to 7 get the "can upgrade" title instead of "congratulations".
 		if (value != 4 && value != 5 && value != 6 && value != 7)
@@ -260,19 +260,19 @@ public class FUIWindow_EggUI_OpenVO : FUIWindowBase
 	/// </summary>
 	private int Inder(List<float> ProbabilityValue)
 	{
-		float num = 0f;
+		float total = 0f;
 		for (int i = 0; i < ProbabilityValue.Count; i++)
 		{
-			num += ProbabilityValue[i];
+			total += ProbabilityValue[i];
 		}
-		float num2 = UnityEngine.Random.Range(0f, num);
+		float point = UnityEngine.Random.Range(0f, total);
 		for (int j = 0; j < ProbabilityValue.Count; j++)
 		{
-			if (num2 < ProbabilityValue[j])
+			if (point < ProbabilityValue[j])
 			{
 				return j;
 			}
-			num2 -= ProbabilityValue[j];
+			point -= ProbabilityValue[j];
 		}
 		return ProbabilityValue.Count - 1;
 	}

@@ -342,14 +342,14 @@ public class FUIWindow_GameUIVO : FUIWindowBase
     /// Waits 1.5s into the pop-up, then flies its icon to the box slot over 0.6s, then pops that
     /// slot in once the flight has ended.
     /// </summary>
-    private IEnumerator StartTreasureBoxMove(UI_AddCurrencyPropEvent prop, int num)
+    private IEnumerator StartTreasureBoxMove(UI_AddCurrencyPropEvent prop, int slot)
     {
         yield return new WaitForSeconds(1.5f);
         Vector2 startPos = prop.m_com.m_load_iconl.LocalToGlobal(Vector2.zero);
-        Vector2 endPos = _fui.m_List_Baoxiang.GetChildAt(num).LocalToGlobal(Vector2.zero);
+        Vector2 endPos = _fui.m_List_Baoxiang.GetChildAt(slot).LocalToGlobal(Vector2.zero);
         // The x value is replaced, not offset, while y is offset by half the slot height.
-        endPos.x = 1 + _fui.m_List_Baoxiang.GetChildAt(num).width / 2;
-        endPos.y += _fui.m_List_Baoxiang.GetChildAt(num).height / 2;
+        endPos.x = 1 + _fui.m_List_Baoxiang.GetChildAt(slot).width / 2;
+        endPos.y += _fui.m_List_Baoxiang.GetChildAt(slot).height / 2;
         CreateTreasureBoxMoveTarget(prop, _fui, startPos, endPos, 0.6f);
         yield return new WaitForSeconds(0.6f);
         if ((Currency)prop.Data.currency == Currency.TreasureBox || (Currency)prop.Data.currency == Currency.Egg_color
@@ -712,16 +712,16 @@ public class FUIWindow_GameUIVO : FUIWindowBase
 
     private void CallAddGameGold(Notification notif)
     {
-        long num = (long)notif.Object;
-        _fui.m_BJ_daojushuliang.UpdateCurrency(num, 0.2f);
+        long gold = (long)notif.Object;
+        _fui.m_BJ_daojushuliang.UpdateCurrency(gold, 0.2f);
     }
 
     private void CallDoubleScore(Notification notif)
     {
         SUser user = SingletonManagerBase<UserDataManager>.GetInstance().GetUser();
         bool isDouble = (bool)notif.Object;
-        int num = user.scoreMultiple * GameManager.GetScoreMultiple();
-        _fui.m_BJ_defen.SetScoreMultiple(num);
+        int scoreMultiple = user.scoreMultiple * GameManager.GetScoreMultiple();
+        _fui.m_BJ_defen.SetScoreMultiple(scoreMultiple);
     }
 
     private void CallAddBuffer(Notification notif)

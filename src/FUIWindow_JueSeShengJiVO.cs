@@ -1058,8 +1058,8 @@ public class FUIWindow_JueSeShengJiVO : FUIWindowBase
     private void CreateEntry()
     {
         RemoveBtnEvent();
-        int num = 4;
-        for (int i = 0; i < num; i++)
+        int entryCount = 4;
+        for (int i = 0; i < entryCount; i++)
         {
             UI_jueSeShengjiu upgradeItem = _fui.m_List.GetChildAt(i) as UI_jueSeShengjiu;
             upgradeItem.SetPlayerEntry(playerInf, i);

@@ -840,28 +840,28 @@ public class PlayerController : DynamicBaseGameEntity
         }
         
         var up = Vector3.up;
-        var num1 = 1f;
-        var num2 = 1f;
+        var radiusScale = 1f;
+        var heightScale = 1f;
         switch (direction)
         {
             case 1:
                 up = Vector3.right;
-                num2 = Mathf.Abs(scale.x);
-                num1 = Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z));
+                heightScale = Mathf.Abs(scale.x);
+                radiusScale = Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z));
                 break;
             case 2:
                 up = Vector3.up;
-                num2 = Mathf.Abs(scale.y);
-                num1 = Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.z));
+                heightScale = Mathf.Abs(scale.y);
+                radiusScale = Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.z));
                 break;
             case 3:
                 up = Vector3.forward;
-                num2 = Mathf.Abs(scale.z);
-                num1 = Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y));
+                heightScale = Mathf.Abs(scale.z);
+                radiusScale = Mathf.Max(Mathf.Abs(scale.x), Mathf.Abs(scale.y));
                 break;
         }
-        float r = num1 * radius;
-        height *= num2;
+        float r = radiusScale * radius;
+        height *= heightScale;
         // Length of the straight section between the two hemispheres. Example: height 2, radius
         // 0.5, scale 1 gives d = 1.
         float d = Mathf.Max(height - 2f * r, 0.0f);
@@ -906,13 +906,13 @@ public class PlayerController : DynamicBaseGameEntity
         // A zero axis would give NaN after normalizing, so it falls back to world up.
         up = (up == Vector3.zero ? Vector3.up : up).normalized * radius;
         Vector3 outwards = Vector3.Slerp(up, -up, 0.5f);
-        Vector3 vector3 = Vector3.Cross(up, outwards).normalized * radius;
+        Vector3 sideways = Vector3.Cross(up, outwards).normalized * radius;
         for (int index = 1; index < 26; ++index)
         {
-            Gizmos.DrawLine(center + Vector3.Slerp(outwards, vector3, (index - 1) / 25f), center + Vector3.Slerp(outwards, vector3, index / 25f));
-            Gizmos.DrawLine(center + Vector3.Slerp(outwards, -vector3, (index - 1) / 25f), center + Vector3.Slerp(outwards, -vector3, index / 25f));
-            Gizmos.DrawLine(center + Vector3.Slerp(vector3, -outwards, (index - 1) / 25f), center + Vector3.Slerp(vector3, -outwards, index / 25f));
-            Gizmos.DrawLine(center + Vector3.Slerp(-vector3, -outwards, (index - 1) / 25f), center + Vector3.Slerp(-vector3, -outwards, index / 25f));
+            Gizmos.DrawLine(center + Vector3.Slerp(outwards, sideways, (index - 1) / 25f), center + Vector3.Slerp(outwards, sideways, index / 25f));
+            Gizmos.DrawLine(center + Vector3.Slerp(outwards, -sideways, (index - 1) / 25f), center + Vector3.Slerp(outwards, -sideways, index / 25f));
+            Gizmos.DrawLine(center + Vector3.Slerp(sideways, -outwards, (index - 1) / 25f), center + Vector3.Slerp(sideways, -outwards, index / 25f));
+            Gizmos.DrawLine(center + Vector3.Slerp(-sideways, -outwards, (index - 1) / 25f), center + Vector3.Slerp(-sideways, -outwards, index / 25f));
         }
         Gizmos.color = col;
     }
