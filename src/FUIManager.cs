@@ -78,7 +78,7 @@ public class FUIManager : FUIManagerBase
     {
         UIInterfacePO po = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeValue<UIInterfacePO>((int)id);
         GameObject prefab = SingletonManagerBase<ResourceManagerCenter>.GetInstance().LoadAssetToMemory<GameObject>(FUIPath.UIPrefabPath + po.interfacePath, string.Empty, ResourceScope.All);
-        GameObject obj = (GameObject)Instantiate(prefab);
+        GameObject obj = Instantiate(prefab);
         obj.transform.SetParent(_root);
         FUIInterfaceBase intf = obj.GetComponent<FUIInterfaceBase>();
         intf.InitOnAwake();

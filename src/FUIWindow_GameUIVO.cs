@@ -301,9 +301,9 @@ public class FUIWindow_GameUIVO : FUIWindowBase
             if (ui.IsShow() == false)
             {
                 ui.PlayIn();
-                if ((Currency)ui.Data.currency == Currency.TreasureBox || (Currency)ui.Data.currency == Currency.Egg_color
-                    || (Currency)ui.Data.currency == Currency.Egg_golden || (Currency)ui.Data.currency == Currency.Egg_blue
-                    || (Currency)ui.Data.currency == Currency.Egg_green
+                if (ui.Data.currency == Currency.TreasureBox || ui.Data.currency == Currency.Egg_color
+                    || ui.Data.currency == Currency.Egg_golden || ui.Data.currency == Currency.Egg_blue
+                    || ui.Data.currency == Currency.Egg_green
                     )
                 {
                     // addEggSort already holds the new box when this pop-up shows, so Count - 1 is
@@ -352,9 +352,9 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         endPos.y += _fui.m_List_Baoxiang.GetChildAt(slot).height / 2;
         CreateTreasureBoxMoveTarget(prop, _fui, startPos, endPos, 0.6f);
         yield return new WaitForSeconds(0.6f);
-        if ((Currency)prop.Data.currency == Currency.TreasureBox || (Currency)prop.Data.currency == Currency.Egg_color
-            || (Currency)prop.Data.currency == Currency.Egg_golden || (Currency)prop.Data.currency == Currency.Egg_blue
-            || (Currency)prop.Data.currency == Currency.Egg_green
+        if (prop.Data.currency == Currency.TreasureBox || prop.Data.currency == Currency.Egg_color
+            || prop.Data.currency == Currency.Egg_golden || prop.Data.currency == Currency.Egg_blue
+            || prop.Data.currency == Currency.Egg_green
             )
         {
             if (!prop.Data.isFull)
@@ -463,7 +463,7 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         {
             // Only the first icon of a matching type is removed, which is enough because
             // AddBufferIcon never adds duplicates.
-            UI_shuxing1 temp = buffers[i] as UI_shuxing1;
+            UI_shuxing1 temp = buffers[i];
             if (temp.state.type == state.type)
             {
                 _fui.m_List.RemoveChild(temp);
@@ -487,7 +487,7 @@ public class FUIWindow_GameUIVO : FUIWindowBase
         if (buffer != null) { return; }//已经存在则不再添加
         // Dequeue throws if more than ten buff icons are shown at once, the size of the pool made
         // in CreateUIShuxingPool.
-        buffer = _shuxingPool.Dequeue() as UI_shuxing1;
+        buffer = _shuxingPool.Dequeue();
         buffer.InitBuffer(state);
         buffers.Add(buffer);
         _fui.m_List.AddChild(buffer);
@@ -497,7 +497,7 @@ public class FUIWindow_GameUIVO : FUIWindowBase
     {
         for (int i = 0; i < buffers.Count; i++)
         {
-            UI_shuxing1 temp = buffers[i] as UI_shuxing1;
+            UI_shuxing1 temp = buffers[i];
             if (temp.state.type == type) { return temp; }
         }
         return null;

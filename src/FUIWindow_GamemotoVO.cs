@@ -367,7 +367,7 @@ public class FUIWindow_GamemotoVO : FUIWindowBase
 		{
 			// Remaining time is negative here. TimeFormat uses absolute values, so -3725.4 s gives
 			// "01:02:05".
-			libao.m_tick.m_cooldown.text = TimeFormat((float)(BXDateUtil.CurrentMs() - sm.cooldownStamp) / 1000f);
+			libao.m_tick.m_cooldown.text = TimeFormat((BXDateUtil.CurrentMs() - sm.cooldownStamp) / 1000f);
 			yield return null;
 		}
 		libao.m_tick.visible = false;
@@ -393,7 +393,7 @@ public class FUIWindow_GamemotoVO : FUIWindowBase
 		hour = (int)timeSpend / 3600;
 		minute1 = ((int)timeSpend - hour * 3600) / 60;
 		second = (int)timeSpend - hour * 3600 - minute1 * 60;
-		millisecond = (int)((timeSpend - (float)(int)timeSpend) * 1000f);
+		millisecond = (int)((timeSpend - (int)timeSpend) * 1000f);
 		return string.Format("{0:D2}:{1:D2}:{2:D2}", Mathf.Abs(hour), Mathf.Abs(minute1), Mathf.Abs(second));
 	}
 

@@ -1543,7 +1543,7 @@ public class FUIWindow_JueSeShengJiVO : FUIWindowBase
     public static FUIWindowBase CreateWindow()
     {
         UIPackage.AddPackage("UI/game");
-        UI_JueSeShengJi fui = (UI_JueSeShengJi)UI_JueSeShengJi.CreateInstance();
+        UI_JueSeShengJi fui = UI_JueSeShengJi.CreateInstance();
         GRoot.inst.AddChild(fui);
         FUIWindow_JueSeShengJiVO window = fui.displayObject.gameObject.AddComponent<FUIWindow_JueSeShengJiVO>();
         window.SetWindow(fui);

@@ -90,13 +90,11 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         // The preview matches the amount CreatePlay banks. For 100 gold with the hero and pet, sc
         // is 2.2, so showGold is 220, and with GoldMul 3 the button reads "+660".
         int showGold = (int)(SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold) * sc);
-        // GoldMul is cast to int here, so a fractional multiplier would round down in the label,
-        // while PlayGetGoldAni passes the float on unchanged.
-        _fui.m_Btn_video.m_con.m_title.text = "+" + (showGold * (int)Constant.GoldMul) + "";
+        _fui.m_Btn_video.m_con.m_title.text = "+" + (showGold * Constant.GoldMul) + "";
         _fui.m_Btn_video.m_con.m_icon2.visible = true;
         // Only multipliers 2, 3 and 5 have a badge image. Any other value keeps whatever icon was
         // set before.
-        switch ((int)Constant.GoldMul)
+        switch (Constant.GoldMul)
         {
             case 2:
                 _fui.m_Btn_video.m_con.m_icon2.icon = UIPackage.GetItemURL("game", "Img_js_x2");
@@ -186,7 +184,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         // Yielding a non-null, non-instruction object makes Unity resume the coroutine on the next
         // frame, so the hero and tweens start one frame after ReStart, after Init has reset the
         // score and coin labels.
-        yield return (object)3;
+        yield return 3;
 
         CreateUIPlayer();
         if (controller != null)
@@ -197,7 +195,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         // 得分增加
         DOTween.To(() =>
         {
-            return (long)0;
+            return 0;
         }, r =>
         {
             _fui.m_defen.SetScore(r);
@@ -211,7 +209,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
                 // 得到的金币
                 DOTween.To(() =>
                 {
-                    return (long)0;
+                    return 0;
                 }, r =>
                 {
                     _fui.m_shuliang_icon.m_Text.text = "+" + BXStringUtil.ForamtMoneyInt(r);
@@ -224,7 +222,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
                 // the hero has specialEffect 1.
                 DOTween.To(() =>
                 {
-                    return (long)SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold);
+                    return SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold);
                 }, r =>
                 {
                     _fui.m_shuliang_icon.m_Text.text = "+" + BXStringUtil.ForamtMoneyInt(r);
@@ -239,7 +237,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
                     {
                         // The pet tween starts from the doubled value the hero tween ended on and
                         // stops at 2.2×, so the label counts on without jumping.
-                        return (long)SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold) * 2;
+                        return SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold) * 2;
                     }, r =>
                     {
                         _fui.m_shuliang_icon.m_Text.text = "+" + BXStringUtil.ForamtMoneyInt(r);
@@ -251,7 +249,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
             {
                 DOTween.To(() =>
                 {
-                    return (long)0;
+                    return 0;
                 }, r =>
                 {
                     _fui.m_shuliang_icon.m_Text.text = "+" + BXStringUtil.ForamtMoneyInt(r);
@@ -261,7 +259,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         RefreshBtnHint();
         // One more frame passes before the reward is banked, so the tween setup and hint refresh
         // above run before CopyGameCurrencyToUser and SaveGameResult.
-        yield return (object)3;
+        yield return 3;
         // This multiplier has to match the one Init uses for the video button: 1, plus 1 for a
         // coin-multiplier hero, plus 0.2 with the pet. For 100 run gold with both, the user gets
         // 220.

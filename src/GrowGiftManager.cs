@@ -14,7 +14,7 @@ public class GrowGiftManager : SingletonManagerBase<GrowGiftManager>
     /// </summary>
     public void Create()
     {
-        var dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<GrowGiftPO>() as IDictionary;
+        var dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<GrowGiftPO>();
 
         foreach (GrowGiftPO info in dic.Values)
         {

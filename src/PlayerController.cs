@@ -1872,7 +1872,7 @@ public class PlayerController : DynamicBaseGameEntity
     /// </summary>
     public void InitCharacterColSize()
     {
-        ((Component)character).gameObject.layer = LayerId.Player;
+        character.gameObject.layer = LayerId.Player;
         isShovelState = false;
         Constant.isPlayerShovel = false;
         
@@ -2058,7 +2058,7 @@ public class PlayerController : DynamicBaseGameEntity
         
         if (petRes == null)
         {
-            petRes = SingletonManagerBase<ResPrefabManager>.GetInstance().GetPrefab((int)ResPrefabId.Pet, new Vector3(base.transform.position.x + 0.5f, base.transform.position.y, base.transform.position.z - 2f));
+            petRes = SingletonManagerBase<ResPrefabManager>.GetInstance().GetPrefab(ResPrefabId.Pet, new Vector3(base.transform.position.x + 0.5f, base.transform.position.y, base.transform.position.z - 2f));
             pet = petRes.obj.GetComponent<Pet>();
             delayFollowTimer = 0.15f;
             // The pet spawns hidden and appears once delayFollowTimer runs out. Its run clip
@@ -2136,13 +2136,13 @@ public class PlayerController : DynamicBaseGameEntity
         }
         // The pet is unparented every call and reparented to the root bone only while flying. On
         // the ground it therefore follows in world space.
-        if ((UnityEngine.Object)pet.thisT.parent != (UnityEngine.Object)null)
+        if (pet.thisT.parent != null)
         {
             pet.thisT.parent = null;
         }
         if (IsFly())
         {
-            if ((UnityEngine.Object)pet.thisT.parent != (UnityEngine.Object)this.bipRoot)
+            if (pet.thisT.parent != bipRoot)
             {
                 pet.thisT.parent = this.bipRoot;
             }
@@ -2447,7 +2447,7 @@ public class PlayerController : DynamicBaseGameEntity
     /// </summary>
     public void FlyTakeoffStart()
     {
-        ((Component)character).gameObject.layer = LayerId.Event;
+        character.gameObject.layer = LayerId.Event;
         isFly = true;
         isFlyTakeOff = true;
 
@@ -2502,7 +2502,7 @@ public class PlayerController : DynamicBaseGameEntity
 
     public void FlyTakeoffEnd()
     {
-        ((Component)character).gameObject.layer = LayerId.Player;
+        character.gameObject.layer = LayerId.Player;
 
         // Ground collisions resume on the Player layer. Lateral speed drops to 0.2 for flight.
         _tempPlane.FlyPlane();
@@ -2618,7 +2618,7 @@ public class PlayerController : DynamicBaseGameEntity
         parachuteEffect = SingletonManagerBase<EffectPoolManager>.GetInstance().SpawnEffectBase(EffectId.hero_Parachute);
         parachuteEffect.ReStart(false);
         parachuteEffect.Target = parachuteParent;
-        parachuteCtrl = ((Component)parachuteEffect).GetComponent<ParachuteController>();
+        parachuteCtrl = parachuteEffect.GetComponent<ParachuteController>();
         parachuteCtrl.Init();
     }
 
@@ -3366,7 +3366,7 @@ public class PlayerController : DynamicBaseGameEntity
 
     private void SetMotorVisiable(bool visiable)
     {
-        ((Component)motorT).gameObject.SetActive(visiable);
+        motorT.gameObject.SetActive(visiable);
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ public class PlayerGiftManager:SingletonManagerBase<PlayerGiftManager>
     /// </summary>
     public void Create()
     {
-        var dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<PlayerGiftInfoPO>() as IDictionary;
+        var dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<PlayerGiftInfoPO>();
         foreach(PlayerGiftInfoPO info in dic.Values)
         {
             int id = info.playerId;
@@ -90,7 +90,7 @@ public class PlayerGiftManager:SingletonManagerBase<PlayerGiftManager>
             
         }
 
-        dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<MotorInfoPO>() as IDictionary;
+        dic = SingletonManagerBase<PropertyManager>.GetInstance().GetPrototypeDic<MotorInfoPO>();
         foreach (MotorInfoPO info in dic.Values)
         {
             int id = info.id;

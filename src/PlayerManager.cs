@@ -275,7 +275,7 @@ public class PlayerManager : SingletonManagerBase<PlayerManager>
             SPlayer p = SingletonManagerBase<UserDataManager>.GetInstance().GetPlayer(hasRoles[i].id);
             if (p.isLock)
             {
-                if (time > (long)0) 
+                if (time > 0) 
                 {
                     continue;
                 }

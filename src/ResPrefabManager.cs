@@ -21,7 +21,7 @@ public class ResPrefabManager : SingletonManagerBase<ResPrefabManager>
 
     public ResPrefabId GetPrefab(int resId, Vector3 position)
     {
-        GameObject obj = (GameObject)Object.Instantiate(GetToMemory(resId), position, Quaternion.identity);
+        GameObject obj = Object.Instantiate(GetToMemory(resId), position, Quaternion.identity);
         ResPrefabId id = obj.GetComponent<ResPrefabId>();
         if (id == null)
         {

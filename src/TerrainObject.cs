@@ -496,7 +496,7 @@ public class TerrainObject : DynamicScriptBase
             (objectType == BIObjectTypeV2.Model) ||
             (objectType == BIObjectTypeV2.Teach)||
             (objectType == BIObjectTypeV2.Roadblock && infPo.typeParam == 1) ||
-            (objectType != BIObjectTypeV2.CurrencyGroup && (int)data.type == 0))
+            (objectType != BIObjectTypeV2.CurrencyGroup && data.type == 0))
         {
             CallThisReleaseDelegate();
         }
@@ -550,7 +550,7 @@ public class TerrainObject : DynamicScriptBase
         _isInitiativeDie = true;//成为潜在的释放对象
 
         _thisTransform.position = new Vector3(0, 0, -1000);
-        TerrainManagerV3 manager = (TerrainManagerV3)SingletonManagerBase<TerrainManagerV3>.GetInstance();
+        TerrainManagerV3 manager = SingletonManagerBase<TerrainManagerV3>.GetInstance();
         manager.AddReleaseObjectPool(this);
         RootObj = null;
     }
