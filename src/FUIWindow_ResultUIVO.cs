@@ -78,18 +78,9 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
             _fui.m_Btn_free.SetXY(275, 913);
         }
         Debug.Log("gold Mul num:" + Constant.GoldMul);
-        float sc = 1;
-        if (IsCoinMulHero())
-        {
-            sc++;
-        }
-        if (HasPet())
-        {
-            sc += 0.2f;
-        }
-        // The preview matches the amount CreatePlay banks. For 100 gold with the hero and pet, sc
-        // is 2.2, so showGold is 220, and with GoldMul 3 the button reads "+660".
-        int showGold = (int)(SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold) * sc);
+        // The preview matches the amount CreatePlay banks. For 100 gold with the hero and pet,
+        // CoinMul is 2.2, so showGold is 220, and with GoldMul 3 the button reads "+660".
+        int showGold = (int)(SingletonManagerBase<GameManager>.GetInstance().GetGameCurrency(Currency.Gold) * CoinMul());
         _fui.m_Btn_video.m_con.m_title.text = "+" + (showGold * Constant.GoldMul) + "";
         _fui.m_Btn_video.m_con.m_icon2.visible = true;
         // Only multipliers 2, 3 and 5 have a badge image. Any other value keeps whatever icon was
@@ -260,9 +251,18 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         // One more frame passes before the reward is banked, so the tween setup and hint refresh
         // above run before CopyGameCurrencyToUser and SaveGameResult.
         yield return 3;
-        // This multiplier has to match the one Init uses for the video button: 1, plus 1 for a
-        // coin-multiplier hero, plus 0.2 with the pet. For 100 run gold with both, the user gets
-        // 220.
+        // The same multiplier as Init's video button. On the coin-multiplier hero path the bonus
+        // tweens wait out several seconds, but this line runs on the next frame, so the reward is
+        // saved long before the label finishes counting.
+        SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser(CoinMul());
+        SingletonManagerBase<UserDataManager>.GetInstance().SaveGameResult();
+    }
+
+    /// <summary>
+    /// The run's coin multiplier: 1, plus 1 for a coin-multiplier hero, plus 0.2 with the pet.
+    /// </summary>
+    private float CoinMul()
+    {
         float coinMul = 1;
         if (IsCoinMulHero())
         {
@@ -272,11 +272,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         {
             coinMul += 0.2f;
         }
-        // On the coin-multiplier hero path the bonus tweens wait out several seconds, but this
-        // line runs on the next frame, so the reward is saved long before the label finishes
-        // counting.
-        SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser(coinMul);
-        SingletonManagerBase<UserDataManager>.GetInstance().SaveGameResult();
+        return coinMul;
     }
 
     private bool IsCoinMulHero()
@@ -528,16 +524,7 @@ public class FUIWindow_ResultUIVO : FUIWindowBase
         {
             // CreatePlay has already credited the run gold once with the hero and pet multiplier,
             // so only GoldMul - 1 extra multiplied copies are added here to reach GoldMul times in total.
-            float coinMul = 1;
-            if (IsCoinMulHero())
-            {
-                coinMul += 1;
-            }
-            if (HasPet())
-            {
-                coinMul += 0.2f;
-            }
-            SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser((Constant.GoldMul - 1) * coinMul);
+            SingletonManagerBase<GameManager>.GetInstance().CopyGameCurrencyToUser((Constant.GoldMul - 1) * CoinMul());
             SingletonManagerBase<UserDataManager>.GetInstance().SaveGameResult();
             GotoHome(null);
 
