@@ -630,6 +630,7 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 				}
 				else
 				{
+					EggGuard = false;
 					Global.stopvideoopeneggnum();
 				}
 			});
@@ -895,7 +896,7 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 			else
 			{
 				// The lock stays set while the ad plays and is cleared by NotifEggMove after the
-				// egg is opened; a declined ad does not clear it here.
+				// egg is opened, or here when the ad is declined or fails.
 				SingletonManagerBase<ADManager>.GetInstance().PlayAwardVideo(ADManager.ADID.free_open_egg, (type, desc) =>
 				{
 
@@ -911,6 +912,7 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 					}
 					else
 					{
+						EggMachineGuard = false;
 						Global.stopvideoopeneggmachinenum();
 					}
 				});
@@ -979,7 +981,7 @@ public class FUIWindow_EggUIVO : FUIWindowBase
 			return;
 		}
 		EggMachineGuard = true;
-		bool result = SingletonManagerBase<ConsumeManager>.GetInstance().Consume(Global.GetConstants().normalboxXH);
+		bool result = SingletonManagerBase<ConsumeManager>.GetInstance().Consume(Global.GetConstants().diamondboxXH);
 		Debug.Log("result:" + result);
 		if (result)
 		{

@@ -178,6 +178,32 @@ public class EggTests
     }
 
     /// <summary>
+    /// A free-open ad that is not had opens nothing and leaves the other free button working once
+    /// the ad is back: after the machine's, the queued egg's opens; after the queued egg's, the
+    /// machine's.
+    /// </summary>
+    [Fact]
+    public void AFailedFreeAdLeavesTheOtherFreeButtonWorking()
+    {
+        string[] first = { "EggUI/Btn_lijidakai1", "EggUI/com_down_panel/Btn_mianfei" };
+        for (int i = 0; i < 2; i++)
+        {
+            Session session = StartAtEggs(Play.NewDataDir("eggs"), 6, 0, true, true);
+            SAD ad = UserDataManager.GetInstance().GetAD((int)ADManager.ADID.free_open_egg);
+            ad.cdTime = BXDateUtil.CurrentMs() + 3600000;
+            session.Tap(first[i]);
+            session.Wait(2);
+            Assert.Null(UIDriver.Find("EggUI_Open"));
+
+            ad.cdTime = 0;
+            session.Tap(first[1 - i]);
+            RevealAll(session);
+            Assert.Equal(i == 0 ? 1 : 2, UserDataManager.GetInstance().GetEggList().Count);
+            Assert.Equal(i == 1, UserDataManager.GetInstance().GetBox().freeboxStamp > BXDateUtil.CurrentUnixMs());
+        }
+    }
+
+    /// <summary>
     /// While egg videos are left for the day the locked egg offers a video instead of the price;
     /// watching one opens the egg won in a run and uses up a video. With none left the next egg's
     /// countdown shows the price, and paying takes the price shown (one super card per started 6
